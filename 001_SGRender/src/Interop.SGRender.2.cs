@@ -70,7 +70,7 @@ namespace SGRender
         
         public void Dispose()
         {
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance).Invoke(this, null);
             global::System.GC.SuppressFinalize(this);
         }
 

@@ -69,5 +69,28 @@ namespace DralaTec
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(18)]
 		tagSGNPoint GetPointByPortionLength([In] int RoadIndex, [In] double PortionLength);
+
+		/// <summary>
+		/// Number of road segments in the open network file
+		/// </summary>
+		[DispId(14)]
+		int SegmentCount
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[DispId(14)]
+			get;
+		}
+
+		/// <summary>
+		/// Path name of the open network file
+		/// </summary>
+		[DispId(15)]
+		string NRTPathName
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[DispId(15)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
 	}
 }

@@ -92,7 +92,7 @@ namespace DralaTec
         {
             // Suppressing finalization afterwards stops the finalizer from running this cleanup a
             // second time.
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }
@@ -123,7 +123,7 @@ namespace DralaTec
 
         public void Dispose()
         {
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }
@@ -193,7 +193,7 @@ namespace DralaTec
 
         public void Dispose()
         {
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

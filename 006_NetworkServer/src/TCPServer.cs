@@ -159,7 +159,7 @@ namespace Network_Server {
 						// written only if the flag was already set before StartServer ran.
 						eventLog1.WriteEntry(Convert.ToString(NS_LogEvevtID.OnStart), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEvevtID.OnStart);
 					}
-					System.Xml.XmlTextReader textReader = new System.Xml.XmlTextReader(AppDomain.CurrentDomain.BaseDirectory + "NS_Manager.xml");
+					System.Xml.XmlTextReader textReader = new System.Xml.XmlTextReader(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NS_Manager.xml"));
 					// With no resolver, external entities and DTDs named in the settings file are
 					// not fetched.
 					textReader.XmlResolver = null;
@@ -378,8 +378,8 @@ namespace Network_Server {
 		// Stop the server.
 		public void StopServer() {
 			// Setting m_server to null further down makes a repeat call, including the one from
-			// the finalizer, do nothing.
-			if (m_server != null) {
+			// the finalizer, do nothing; so does a server that was never started.
+			if (m_server != null && m_serverThread != null) {
 				// set the stop flag, which will end the while loop
 				// in the server thread
 				m_stopServer = true;

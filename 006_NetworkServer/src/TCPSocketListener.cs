@@ -558,7 +558,7 @@ namespace Network_Server
 				if( this._owner_TCPServer.CurrentServiceNumber != isServiceIDExisted || isReload == true)
 				{
 					this._owner_TCPServer._pRF1 = this._owner_TCPServer._listRF1[isServiceIDExisted];
-					this._owner_TCPServer.CurrentServiceNumber = (int)this._owner_TCPServer._listServiceID[isServiceIDExisted];
+					this._owner_TCPServer.CurrentServiceNumber = isServiceIDExisted;
 				}
 			}
 			if(this._owner_TCPServer._isUseLog == true)
@@ -567,7 +567,7 @@ namespace Network_Server
 				DralaTec.IRouteFile rf;
 				rf = (DralaTec.IRouteFile)this._owner_TCPServer._pRF1;
 				this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.ChangeDB)+
-					"\nServiceID : " + System.Convert.ToString(this._owner_TCPServer.CurrentServiceNumber)
+					"\nServiceID : " + System.Convert.ToString(this._owner_TCPServer._listServiceID[this._owner_TCPServer.CurrentServiceNumber])
 					+ "\nNRT : " + (string)rf.NRTPathName,
 					System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.ChangeDB);
 			}
@@ -1558,7 +1558,7 @@ namespace Network_Server
 						this._owner_TCPServer._pLAG1.DefaultStartTime = this._owner_TCPServer._DefaultStartTime1;
 						this._owner_TCPServer._pLAG1.UseHierarchy = this._owner_TCPServer._UseHierarchy1;
 						this._owner_TCPServer._pLAG1.HierarchySearchCount = this._owner_TCPServer._HierarchySearchCount1;
-						this._owner_TCPServer._pLAG1.LocationAnalysisType = this._owner_TCPServer._LocationAnalysisType1;
+						this._owner_TCPServer._pLAG1.LocationAnalysisType = this._owner_TCPServer._LocationAnalysisType1 = (DralaTec.SGN_LocationAnalysisType)(this._owner_TCPServer._RGType - RGType.MinimumSpanningTree);
 						this._owner_TCPServer._pLAG1.RouteType = this._owner_TCPServer._RouteType1;
 
 						this._RR1 = this._owner_TCPServer._pLAG1.Solve(this._owner_TCPServer._CostType1);
