@@ -56,6 +56,14 @@ namespace Tests
 			Directory.Delete(Folder, true);
 		}
 
+		/// <summary>
+		/// The TCP server the service started.
+		/// </summary>
+		public TCPServer Server
+		{
+			get { return (TCPServer)typeof(NetworkServer).GetField("_server", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_service); }
+		}
+
 		private void Invoke(string method, object[] args)
 		{
 			typeof(NetworkServer).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_service, args);

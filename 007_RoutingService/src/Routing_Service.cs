@@ -162,7 +162,7 @@ namespace Routing_Service
                 if (!RouteFinder.NConnect())
                     return;
 
-                byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,ShortestPathType,"
+                byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,SPType,"
                  + Convert.ToString((int)value) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
@@ -1121,7 +1121,7 @@ namespace Routing_Service
                     IGeometry pgeo = pTempSpatialOperator.Union(pOutGeometry);
 
                     pOutGeometry = pgeo;
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pTempSpatialOperator);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(pTempSpatialOperator)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pTempSpatialOperator);
                 }
                 else
                 {
@@ -1157,7 +1157,7 @@ namespace Routing_Service
                         if (num > Wholenum)
                             pOutGeometry = pGeometryCollection.geometry(i);
 
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(pWholeRingstring);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(pWholeRingstring)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pWholeRingstring);
                     }
                     else
                     {
@@ -1186,7 +1186,7 @@ namespace Routing_Service
             str = str.Substring(0, str.Length - 1);
             str += "))";
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pPringstring);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pPringstring)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pPringstring);
 
             GeometryFactory pFactory = new GeometryFactoryClass();
 
@@ -1194,12 +1194,12 @@ namespace Routing_Service
 
             pFeatureEdit.Geometry = pFactory.CreateFromWKT(str, null);
             pFeatureEdit.Update();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pFactory);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pFeatureClassEdit);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pTemPolygon);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pFeatureEdit);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pOutFields);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pInFields);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pFactory)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pFactory);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pFeatureClassEdit)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pFeatureClassEdit);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pTemPolygon)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pTemPolygon);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pFeatureEdit)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pFeatureEdit);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pOutFields)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pOutFields);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pInFields)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pInFields);
             return bufferFeatureClass;
         }
 
