@@ -10,20 +10,8 @@ using Xunit;
 
 namespace Tests
 {
-	public class BufferAnalysisTests : IDisposable
+	public class BufferAnalysisTests : TempFolderTest
 	{
-		private readonly string _folder = Path.Combine(Path.GetTempPath(), "buffer-tests-" + Guid.NewGuid().ToString("N"));
-
-		public BufferAnalysisTests()
-		{
-			Directory.CreateDirectory(_folder);
-		}
-
-		public void Dispose()
-		{
-			Directory.Delete(_folder, true);
-		}
-
 		/// <summary>
 		/// A feature class built the way a caller builds one, with a name field.
 		/// </summary>
