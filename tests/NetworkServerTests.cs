@@ -45,6 +45,7 @@ namespace Tests
 			Assert.Equal("IsShowTurn: False", Request("ModifyProperty,Export,IsShowTurn,False,"));
 			Assert.Contains("Service ID: 2\nRouteGenerator Type: ServiceArea\nCost Type: SGN_COST_TIME",
 				Request("ModifyProperty,Finder,Properties,1,4,1,0,0,0,0,3,1,0,0,480,False,0,10,100,False,100,10,1000,False,500,10,0.9,10,0.95,0.05,"));
+			Assert.EndsWith("harbour.txt", Request("GetNRTFilePath,"));
 		}
 
 		[Fact]

@@ -716,6 +716,7 @@ namespace Network_Server
 					if(Convert.ToInt32(tmp[3]) < this._owner_TCPServer.list_NRT.Count && (bool)this._owner_TCPServer.list_IsEnable[Convert.ToInt32(tmp[3])] == true)
 					{
 						this._owner_TCPServer.CurrentServiceNumber = Convert.ToInt32(tmp[3]);
+						this._owner_TCPServer._pRF1 = this._owner_TCPServer._listRF1[this._owner_TCPServer.CurrentServiceNumber];
 					}
 
 					this._owner_TCPServer._RGType = (RGType)Convert.ToInt32(tmp[4]);
