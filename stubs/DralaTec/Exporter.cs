@@ -38,10 +38,11 @@ namespace DralaTec
 		public void ExportToFile(Route Route, string PathName, SGN_ExportMode ExportMode, SGN_ExportType ExportType, string Delimiter)
 		{
 			List<string> lines = new List<string>();
+			List<List<tagSGNPoint>> parts = Enumerable.Range(0, Route.SegmentCount).Select(i => Vertices((RouteSegmentClass)Route.get_RouteSegment(i))).ToList();
 			for (int i = 0; i < Route.SegmentCount; i++)
 			{
 				RouteSegmentClass segment = (RouteSegmentClass)Route.get_RouteSegment(i);
-				List<tagSGNPoint> points = Vertices(segment);
+				List<tagSGNPoint> points = parts[i];
 				List<string> fields = new List<string>();
 				if ((ExportMode & SGN_ExportMode.SGN_EXPORT_ARC_INDEX) != 0)
 					fields.Add(segment.RoadIndex.ToString(CultureInfo.InvariantCulture));
@@ -55,10 +56,7 @@ namespace DralaTec
 				{
 					double turn = 0;
 					if (i + 1 < Route.SegmentCount)
-					{
-						List<tagSGNPoint> next = Vertices((RouteSegmentClass)Route.get_RouteSegment(i + 1));
-						turn = RouteFileClass.TurnAngle(points[points.Count - 2], points[points.Count - 1], next[0], next[1]);
-					}
+						turn = RouteFileClass.TurnAngle(points[points.Count - 2], points[points.Count - 1], parts[i + 1][0], parts[i + 1][1]);
 					fields.Add(ExportType == SGN_ExportType.SGN_EXPORT_NAVIGATE ? Direction(turn) : Number(turn));
 				}
 				if ((ExportMode & SGN_ExportMode.SGN_EXPORT_TURN_NODE_POINT) != 0)

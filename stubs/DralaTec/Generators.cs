@@ -138,10 +138,17 @@ namespace DralaTec
 		/// </summary>
 		private protected static RouteClass Through(Network network, IList<Flag> stops)
 		{
+			return Join(Enumerable.Range(1, stops.Count - 1).Select(i => network.Path(stops[i - 1], stops[i])));
+		}
+
+		/// <summary>
+		/// One route driving the legs one after another, or null when a leg is missing.
+		/// </summary>
+		private protected static RouteClass Join(IEnumerable<RouteClass> legs)
+		{
 			RouteClass route = new RouteClass();
-			for (int i = 1; i < stops.Count; i++)
+			foreach (RouteClass leg in legs)
 			{
-				RouteClass leg = network.Path(stops[i - 1], stops[i]);
 				if (leg == null)
 					return null;
 				route.Append(leg);
@@ -374,7 +381,7 @@ namespace DralaTec
 				if (b == best)
 					continue;
 				RouteClass route = RouteType == SGN_RouteType.SGN_GO_THERE_AND_BACK
-					? Through(network, new List<Flag> { Stops.get_Flag(best), Stops.get_Flag(b), Stops.get_Flag(best) })
+					? Join(new[] { paths[best, b], paths[b, best] })
 					: paths[best, b];
 				AddRoute(result, route, best, b);
 			}
