@@ -1,4 +1,8 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Network_Server;
 using Xunit;
 using static Tests.NetworkServerFixture;
 
@@ -53,6 +57,26 @@ namespace Tests
 		{
 			Assert.Equal("8,Back Lane,2,35,4", Request("ModifyRoadSegment,8,Way,2,", "ModifyRoadSegment,8,Speed,35,", "ModifyRoadSegment,8,Weight,4,", "FindSegment,8,"));
 			Set("ModifyRoadSegment,8,Way,0,", "ModifyRoadSegment,8,Speed,50,", "ModifyRoadSegment,8,Weight,1,");
+		}
+
+		[Fact]
+		public void AClientThatHangsUpEndsItsListener()
+		{
+			TcpListener accept = new TcpListener(IPAddress.Loopback, 0);
+			accept.Start();
+			Socket client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+			client.Connect((IPEndPoint)accept.LocalEndpoint);
+			TCPSocketListener listener = new TCPSocketListener(accept.AcceptSocket());
+			accept.Stop();
+			listener.StartSocketListener();
+			client.Close();
+			Assert.True(SpinWait.SpinUntil(listener.IsMarkedForDeletion, 5000));
+		}
+
+		[Fact]
+		public void AServerThatWasNeverStartedStops()
+		{
+			new TCPServer(Port + 2).StopServer();
 		}
 
 		[Fact]

@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.IO;
 using System.Runtime.InteropServices;
 using Routing_Service;
 using Xunit;
@@ -25,13 +27,16 @@ namespace Tests
 			_properties.ShortestPathType = ShortestPathType.Many_To_One;
 			Assert.Equal(DralaTec.SGN_ShortestPathType.SGN_SP_MANY_TO_ONE, _server.Server._ShortestPathType1);
 			_properties.ServiceID = 2;
-			Assert.EndsWith("harbour.txt", RouteFile.GetNRTFilePath().TrimEnd('\0'));
+			Assert.Equal(Path.Combine(_server.Folder, "harbour.txt"), RouteFile.GetNRTFilePath());
 		}
 
 		[Fact]
 		public void RoadSegmentsAreLookedUpByPointAndByIndex()
 		{
-			RoadSegment nearest = RouteFile.GetRoadSegment(990.0, 500.0);
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			RoadSegment nearest = RouteFile.GetRoadSegment(990.5, 500.5);
+			CultureInfo.CurrentCulture = culture;
 			Assert.Equal(new object[] { 2, "East Road", 0, 10.0, 1.0 }, new object[] { nearest.Index, nearest.Name, nearest.Way, nearest.Speed, nearest.Weight });
 			RoadSegment oneWay = RouteFile.GetRoadSegment(6);
 			Assert.Equal(new object[] { 6, "One Way", 1, 50.0, 3.0 }, new object[] { oneWay.Index, oneWay.Name, oneWay.Way, oneWay.Speed, oneWay.Weight });

@@ -36,6 +36,8 @@ namespace Tests
 				row[1] = "road " + i;
 				Assert.Equal(1, row.Update());
 			}
+			ISGDataRow misfit = rows.NewRow();
+			Assert.Throws<ArgumentException>(() => misfit["id"] = "four");
 			rows.UpdateTable();
 
 			rows = connection.CreateCommand("SELECT id, name FROM " + table + " ORDER BY id").FillDataTable();

@@ -306,9 +306,9 @@ namespace Network_Server_Manager
                     comboBox_VirDir.SelectedIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "Network Server");
             }
 
             // This is outside the try, so it runs even when IIS enumeration fails. It also has to
@@ -440,13 +440,12 @@ namespace Network_Server_Manager
                     string strKeyT = Convert.ToString(_PortNum) + ");";
                     string strSourceFile = Application.StartupPath + "\\Ultra\\NS_Files\\FindRoute.aspx.cs";
                     string strTargetFile = objDirInfo.FullName + "\\NS_Files\\FindRoute.aspx.cs";
-                    System.IO.StreamReader objS = new System.IO.StreamReader(strSourceFile);
-
                     if (System.IO.File.Exists(strTargetFile))
                     {
                         System.IO.File.Delete(strTargetFile);
                     }
                     System.IO.StreamWriter objT = new System.IO.StreamWriter(strTargetFile);
+                    System.IO.StreamReader objS = new System.IO.StreamReader(strSourceFile);
 
                     string strS = "";
                     while ((strS = objS.ReadLine()) != null)
@@ -462,13 +461,12 @@ namespace Network_Server_Manager
 
                     strSourceFile = Application.StartupPath + "\\Ultra\\NS_Files\\FindSegment.aspx.cs";
                     strTargetFile = objDirInfo.FullName + "\\NS_Files\\FindSegment.aspx.cs";
-                    System.IO.StreamReader objS2 = new System.IO.StreamReader(strSourceFile);
-
                     if (System.IO.File.Exists(strTargetFile))
                     {
                         System.IO.File.Delete(strTargetFile);
                     }
                     System.IO.StreamWriter objT2 = new System.IO.StreamWriter(strTargetFile);
+                    System.IO.StreamReader objS2 = new System.IO.StreamReader(strSourceFile);
 
                     string strS2 = "";
                     while ((strS2 = objS2.ReadLine()) != null)
@@ -535,8 +533,8 @@ namespace Network_Server_Manager
                 strContent[24] = "gNSPanel = new NSShortestPath(pElem, pMapBase, m_NSPanelWidth, m_NSPanelHeight, '" + comboBox_NetworkService.Text + "', pPages, pPolyline);";
                 strContent[27] = "gNSPanel = new NSServiceArea(pElem, pMapBase, m_NSPanelWidth, m_NSPanelHeight, '" + comboBox_NetworkService.Text + "', pPages, pPolygon);";
 
-                // Encoding.Default writes the file in the system ANSI code page.
-                System.IO.File.WriteAllLines(objDirInfo.FullName + "\\NS_Files\\NS_Fields.js", strContent, Encoding.Default);
+                // The file is written back in UTF-8, the encoding ReadAllLines read the template in.
+                System.IO.File.WriteAllLines(objDirInfo.FullName + "\\NS_Files\\NS_Fields.js", strContent, new UTF8Encoding(false));
 
                 _resourceManager = new System.Resources.ResourceManager("Network_Server_Manager.ManagerSrc_Eng", System.Reflection.Assembly.GetExecutingAssembly());
                 MessageBox.Show(_resourceManager.GetString("Msg模組建立成功"), "Network Server");
@@ -551,9 +549,10 @@ namespace Network_Server_Manager
         private void button4_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog FolderBrowserDialog1 = new FolderBrowserDialog();
-            FolderBrowserDialog1.ShowDialog();
-
-            textBox_Web.Text = FolderBrowserDialog1.SelectedPath;
+            if (FolderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            {
+                textBox_Web.Text = FolderBrowserDialog1.SelectedPath;
+            }
         }
 
         private void comboBox_VirDir_SelectedIndexChanged(object sender, EventArgs e)

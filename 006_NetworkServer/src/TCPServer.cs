@@ -151,6 +151,7 @@ namespace Network_Server {
 		// Initialize all server components by loading network data from manager xml.
 		// <returns>True is success, false otherwise.</returns>
 		public bool StartServer() {
+			System.Xml.XmlTextReader textReader = null;
 			try {
 				if (m_server != null)
 				{
@@ -159,7 +160,7 @@ namespace Network_Server {
 						// written only if the flag was already set before StartServer ran.
 						eventLog1.WriteEntry(Convert.ToString(NS_LogEvevtID.OnStart), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEvevtID.OnStart);
 					}
-					System.Xml.XmlTextReader textReader = new System.Xml.XmlTextReader(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NS_Manager.xml"));
+					textReader = new System.Xml.XmlTextReader(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NS_Manager.xml"));
 					// With no resolver, external entities and DTDs named in the settings file are
 					// not fetched.
 					textReader.XmlResolver = null;
@@ -171,7 +172,7 @@ namespace Network_Server {
 						if (textReader.Name.ToString() == "Service") {
 							// FileName holds "id,path,enabled". A value with fewer fields or a bad
 							// number throws, and since only COMException is caught below, the
-							// exception leaves StartServer.
+							// exception leaves StartServer once the settings file is closed.
 							string[] sArray = textReader.GetAttribute("FileName").Split(',');
 							_listServiceID.Add(Convert.ToInt32(sArray[0]));
 							list_NRT.Add(sArray[1]);
@@ -372,6 +373,10 @@ namespace Network_Server {
 				if (_isUseLog)
 					eventLog1.WriteEntry(Convert.ToString("Create SNO3 instance fail"), System.Diagnostics.EventLogEntryType.Error);
 				return (false);
+			}
+			finally {
+				if (textReader != null)
+					textReader.Close();
 			}
 		}
 

@@ -57,6 +57,12 @@ namespace Network_Server
 					try
 					{
 						sizeOfBuffer = m_clientSocket.Receive(byteBuffer);
+						// Zero bytes means the client closed the connection; that ends the loop
+						// as a failed read does.
+						if(sizeOfBuffer == 0)
+						{
+							throw new System.Net.Sockets.SocketException((int)System.Net.Sockets.SocketError.Shutdown);
+						}
 					}
 					catch(Exception)
 					{
@@ -505,8 +511,9 @@ namespace Network_Server
 
 				this.str_returnValue = "";
 
-				this.m_clientSocket.Send(System.Text.Encoding.Default.GetBytes(objReader.ReadToEnd()));
+				byte[] databytes = System.Text.Encoding.Default.GetBytes(objReader.ReadToEnd());
 				objReader.Close();
+				this.m_clientSocket.Send(databytes);
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
@@ -983,8 +990,12 @@ namespace Network_Server
 				}
 			}
 		}
-		catch
+		catch(Exception ex)
 		{
+			if(this._owner_TCPServer._isUseLog == true)
+			{
+				this._owner_TCPServer.eventLog1.WriteEntry("Request_ExportPointToFile2(): " + ex.ToString(),System.Diagnostics.EventLogEntryType.Error);
+			}
 		}
 
 		}
@@ -1031,8 +1042,12 @@ namespace Network_Server
 				}
 			}
 		}
-		catch
+		catch(Exception ex)
 		{
+			if(this._owner_TCPServer._isUseLog == true)
+			{
+				this._owner_TCPServer.eventLog1.WriteEntry("Request_ExportPointToFile(): " + ex.ToString(),System.Diagnostics.EventLogEntryType.Error);
+			}
 		}
 
 		}

@@ -3,6 +3,7 @@ using System.Text;
 using System.Net.Sockets;
 using System.Web;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace Routing_Service
 {
@@ -28,22 +29,27 @@ namespace Routing_Service
 
         /// <summary>
         /// Unlike the index overload, this has no catch, so socket and conversion exceptions reach
-        /// the caller and NDisconnect is skipped.
+        /// the caller; the connection is closed either way.
         /// </summary>
         public static RoadSegment GetRoadSegment(double x, double y)
         {
             if (!RouteFinder.NConnect()) return new RoadSegment();
 
-            // The coordinates are formatted with the current culture. Each request ends with a
+            // The coordinates are formatted with the invariant culture. Each request ends with a
             // separate "[EOF]" line after the command line.
-            RouteFinder.clientSocket.Send(System.Text.Encoding.ASCII.GetBytes("FindSegment," + x.ToString() + ","
-                + y.ToString() + ",\r\n"));
-            RouteFinder.clientSocket.Send(System.Text.Encoding.ASCII.GetBytes("[EOF]\r\n"));
-
             byte[] buffer = new byte[128];
-            RouteFinder.clientSocket.Receive(buffer);
+            try
+            {
+                RouteFinder.clientSocket.Send(System.Text.Encoding.ASCII.GetBytes("FindSegment," + x.ToString(CultureInfo.InvariantCulture) + ","
+                    + y.ToString(CultureInfo.InvariantCulture) + ",\r\n"));
+                RouteFinder.clientSocket.Send(System.Text.Encoding.ASCII.GetBytes("[EOF]\r\n"));
 
-            RouteFinder.NDisconnect();
+                RouteFinder.clientSocket.Receive(buffer);
+            }
+            finally
+            {
+                RouteFinder.NDisconnect();
+            }
 
             // Requests go out as ASCII but the reply is read as UTF-16, so the 128-byte buffer
             // holds at most 64 characters.
@@ -59,8 +65,8 @@ namespace Routing_Service
                 segment.Index = System.Convert.ToInt32(array[0]);
                 segment.Name = array[1];
                 segment._Way = System.Convert.ToInt32(array[2]);
-                segment._Speed = System.Convert.ToDouble(array[3]);
-                segment._Weight = System.Convert.ToDouble(array[4]);
+                segment._Speed = System.Convert.ToDouble(array[3], CultureInfo.InvariantCulture);
+                segment._Weight = System.Convert.ToDouble(array[4], CultureInfo.InvariantCulture);
             }
             return segment;
 
@@ -95,8 +101,8 @@ namespace Routing_Service
                     segment.Index = System.Convert.ToInt32(array[0]);
                     segment.Name = array[1];
                     segment._Way = System.Convert.ToInt32(array[2]);
-                    segment._Speed = System.Convert.ToDouble(array[3]);
-                    segment._Weight = System.Convert.ToDouble(array[4]);
+                    segment._Speed = System.Convert.ToDouble(array[3], CultureInfo.InvariantCulture);
+                    segment._Weight = System.Convert.ToDouble(array[4], CultureInfo.InvariantCulture);
                 }
 
                 return segment;
@@ -129,13 +135,12 @@ namespace Routing_Service
                 RouteFinder.clientSocket.Send(System.Text.Encoding.ASCII.GetBytes("[EOF]\r\n"));
 
                 byte[] buffer = new byte[128];
-                RouteFinder.clientSocket.Receive(buffer);
+                int received = RouteFinder.clientSocket.Receive(buffer);
 
                 RouteFinder.NDisconnect();
 
-                // Decoding the whole buffer always yields 64 characters, and unfilled bytes become
-                // NUL characters in the path.
-                return System.Text.Encoding.Unicode.GetString(buffer);
+                // Only the bytes received are decoded, so the path holds at most 64 characters.
+                return System.Text.Encoding.Unicode.GetString(buffer, 0, received);
             }
             catch (Exception ex)
             {
@@ -160,12 +165,12 @@ namespace Routing_Service
                 RouteFinder.clientSocket.Send(System.Text.Encoding.ASCII.GetBytes("[EOF]\r\n"));
 
                 byte[] buffer = new byte[128];
-                RouteFinder.clientSocket.Receive(buffer);
+                int received = RouteFinder.clientSocket.Receive(buffer);
 
                 RouteFinder.NDisconnect();
 
-                // As with the network file path, the result spans all 128 bytes.
-                return System.Text.Encoding.Unicode.GetString(buffer);
+                // As with the network file path, only the bytes received are decoded.
+                return System.Text.Encoding.Unicode.GetString(buffer, 0, received);
             }
             catch (Exception ex)
             {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 
 using System.IO;
+using System.Globalization;
 
 using System.Net.Sockets;
 
@@ -247,11 +248,10 @@ namespace Routing_Service
                 if (!RouteFinder.NConnect())
                     return;
 
-                // Doubles are written with the current culture's formatting, so in a culture that
-                // uses a decimal comma the number's separator would clash with the comma-separated
-                // command fields.
+                // Doubles are written with the invariant culture's formatting, so the decimal point
+                // never clashes with the comma-separated command fields.
                 byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,AStarWeight,"
-                   + Convert.ToString(value) + ",\r\n");
+                   + Convert.ToString(value, CultureInfo.InvariantCulture) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
                 bSendData = System.Text.Encoding.ASCII.GetBytes("[EOF]" + "\r\n");
@@ -335,7 +335,7 @@ namespace Routing_Service
                     return;
 
                 byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,EarlyTimeWeight,"
-                   + Convert.ToString(value) + ",\r\n");
+                   + Convert.ToString(value, CultureInfo.InvariantCulture) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
                 bSendData = System.Text.Encoding.ASCII.GetBytes("[EOF]" + "\r\n");
@@ -356,7 +356,7 @@ namespace Routing_Service
                     return;
 
                 byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,LateTimeWeight,"
-                   + Convert.ToString(value) + ",\r\n");
+                   + Convert.ToString(value, CultureInfo.InvariantCulture) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
                 bSendData = System.Text.Encoding.ASCII.GetBytes("[EOF]" + "\r\n");
@@ -398,7 +398,7 @@ namespace Routing_Service
                     return;
 
                 byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,OverLoadWeight,"
-                   + Convert.ToString(value) + ",\r\n");
+                   + Convert.ToString(value, CultureInfo.InvariantCulture) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
                 bSendData = System.Text.Encoding.ASCII.GetBytes("[EOF]" + "\r\n");
@@ -419,7 +419,7 @@ namespace Routing_Service
                     return;
 
                 byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,TotalTimeWeight,"
-                   + Convert.ToString(value) + ",\r\n");
+                   + Convert.ToString(value, CultureInfo.InvariantCulture) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
                 bSendData = System.Text.Encoding.ASCII.GetBytes("[EOF]" + "\r\n");
@@ -482,7 +482,7 @@ namespace Routing_Service
                     return;
 
                 byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,InitialTemperature,"
-                   + Convert.ToString(value) + ",\r\n");
+                   + Convert.ToString(value, CultureInfo.InvariantCulture) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
                 bSendData = System.Text.Encoding.ASCII.GetBytes("[EOF]" + "\r\n");
@@ -524,7 +524,7 @@ namespace Routing_Service
                     return;
 
                 byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,CoolingRate,"
-                   + Convert.ToString(value) + ",\r\n");
+                   + Convert.ToString(value, CultureInfo.InvariantCulture) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
                 bSendData = System.Text.Encoding.ASCII.GetBytes("[EOF]" + "\r\n");
@@ -566,7 +566,7 @@ namespace Routing_Service
                     return;
 
                 byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,CrossoverRate,"
-                   + Convert.ToString(value) + ",\r\n");
+                   + Convert.ToString(value, CultureInfo.InvariantCulture) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
                 bSendData = System.Text.Encoding.ASCII.GetBytes("[EOF]" + "\r\n");
@@ -587,7 +587,7 @@ namespace Routing_Service
                     return;
 
                 byte[] bSendData = System.Text.Encoding.ASCII.GetBytes("ModifyProperty,Finder,MutationRate,"
-                   + Convert.ToString(value) + ",\r\n");
+                   + Convert.ToString(value, CultureInfo.InvariantCulture) + ",\r\n");
                 RouteFinder.clientSocket.Send(bSendData);
 
                 bSendData = System.Text.Encoding.ASCII.GetBytes("[EOF]" + "\r\n");
@@ -1131,6 +1131,7 @@ namespace Routing_Service
 
                 pInFeature = pInFeatureCursor.NextFeature();
             }
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pInFeatureCursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pInFeatureCursor);
 
             Flag_First = false;
             // A multipart union is reduced to one part: the first part is taken, and a later part
@@ -1178,9 +1179,9 @@ namespace Routing_Service
             string str = "POLYGON((";
             for (int i = 0; i < pPringstring.NumPoints; i++)
             {
-                // Numbers are joined with the current culture's formatting; a culture whose
-                // decimal separator is a comma would give text the WKT parser cannot read.
-                str += pPringstring.Point(i).x + " " + pPringstring.Point(i).y + ",";
+                // Numbers are joined with the invariant culture's formatting, which the WKT parser
+                // reads whatever the current culture.
+                str += pPringstring.Point(i).x.ToString(CultureInfo.InvariantCulture) + " " + pPringstring.Point(i).y.ToString(CultureInfo.InvariantCulture) + ",";
             }
             // Drops the trailing comma left after the last point.
             str = str.Substring(0, str.Length - 1);

@@ -386,8 +386,12 @@ namespace SGADONET
 
         public bool Connect(ConnectionType ConnType, String connectionString)
         {
-            // Cleared first so a failed reconnect leaves no half-open connection behind; m_Factory
-            // keeps the last factory set.
+            // An earlier connection is closed and cleared first so a failed reconnect leaves no
+            // half-open connection behind; m_Factory keeps the last factory set.
+            if (m_Connection != null)
+            {
+                m_Connection.Close();
+            }
             m_Connection = null;
             if (ConnType == ConnectionType.SGOleDbConnection)
             {
@@ -502,7 +506,7 @@ namespace SGADONET
             set
             {
                 // Every failure here, including an unknown column or bytes that are not valid WKB,
-                // is swallowed and the value is simply not set; the caller gets no error.
+                // reaches the caller and the value is not set.
                 try
                 {
                     Type colType = null;
@@ -540,6 +544,7 @@ namespace SGADONET
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
 

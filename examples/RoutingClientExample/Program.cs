@@ -21,7 +21,7 @@ namespace RoutingClientExample
 			properties.CostType = CostType.Time;
 			properties.RouteType = RouteType.Go_There;
 			properties.IsShowTurn = true;
-			Console.WriteLine("Network file: " + RouteFile.GetNRTFilePath().TrimEnd('\0'));
+			Console.WriteLine("Network file: " + RouteFile.GetNRTFilePath());
 			Print("Segment nearest (50, 2)", RouteFile.GetRoadSegment(50.0, 2.0));
 			Print("Segment 6", RouteFile.GetRoadSegment(6));
 			try
