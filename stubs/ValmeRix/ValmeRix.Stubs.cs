@@ -1,5 +1,5 @@
 // Stand-in for the vendor's ValmeRix core COM library, which can't be had here. It declares the
-// event interfaces, delegates and sink helpers that 004_ValmeRix's event providers use, a licence
+// event interfaces, delegates and sink helpers that ValmeRix's event providers use, a licence
 // inspector that refuses every key, and an environment manager that keeps the values set in it.
 namespace ValmeRix
 {
