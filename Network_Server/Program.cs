@@ -28,7 +28,7 @@ namespace Network_Server
 	/// <summary>
 	/// These values are written as event log event IDs.
 	/// </summary>
-	internal enum NS_LogEvevtID
+	internal enum NS_LogEventID
 	{
 		OnStart = 0,
 		Construct_SNO3_Start = 1,

@@ -158,7 +158,7 @@ namespace Network_Server {
 					if (_isUseLog){
 						// _isUseLog is read from the Log element further down. This entry is
 						// written only if the flag was already set before StartServer ran.
-						eventLog1.WriteEntry(Convert.ToString(NS_LogEvevtID.OnStart), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEvevtID.OnStart);
+						eventLog1.WriteEntry(Convert.ToString(NS_LogEventID.OnStart), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEventID.OnStart);
 					}
 					textReader = new System.Xml.XmlTextReader(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NS_Manager.xml"));
 					// With no resolver, external entities and DTDs named in the settings file are
@@ -169,7 +169,7 @@ namespace Network_Server {
 					// Service elements leaves their log entries unwritten, and a Port element
 					// rebuilds the listener before it is started below.
 					while (textReader.Read()) {
-						if (textReader.Name.ToString() == "Service") {
+						if (textReader.Name == "Service") {
 							// FileName holds "id,path,enabled". A value with fewer fields or a bad
 							// number throws, and since only COMException is caught below, the
 							// exception leaves StartServer once the settings file is closed.
@@ -184,7 +184,7 @@ namespace Network_Server {
 								list_IsEnable.Add(true);
 
 							if (_isUseLog)
-								eventLog1.WriteEntry(Convert.ToString(NS_LogEvevtID.Construct_SNO3_Start), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEvevtID.Construct_SNO3_Start);
+								eventLog1.WriteEntry(Convert.ToString(NS_LogEventID.Construct_SNO3_Start), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEventID.Construct_SNO3_Start);
 							RectangleD re = new RectangleD();
 
 							// A RouteFile is created for every service so _listRF1 stays aligned,
@@ -200,10 +200,10 @@ namespace Network_Server {
 								re.Bottom = RF1.Boundary.bottom;
 
 								if (_isUseLog)
-									eventLog1.WriteEntry(Convert.ToString(NS_LogEvevtID.Construct_SNO3_Complete) + "\nSRC : " + AppDomain.CurrentDomain.BaseDirectory + "NS_Manager.xml\nService ID : " + sArray[0] + "\nNRT : " + sArray[1] +
+									eventLog1.WriteEntry(Convert.ToString(NS_LogEventID.Construct_SNO3_Complete) + "\nSRC : " + AppDomain.CurrentDomain.BaseDirectory + "NS_Manager.xml\nService ID : " + sArray[0] + "\nNRT : " + sArray[1] +
 									"\nSegment Count : " + Convert.ToString(RF1.SegmentCount) + "\nLeft : " + Convert.ToString(RF1.Boundary.left) + 
 									"\nTop : " + Convert.ToString(RF1.Boundary.top) + "\nRight : " + Convert.ToString(RF1.Boundary.right) + "\nBottom : " + Convert.ToString(RF1.Boundary.bottom), 
-									System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEvevtID.Construct_SNO3_Complete);
+									System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEventID.Construct_SNO3_Complete);
 
 								list_SegmentCount.Add(RF1.SegmentCount);
 								list_Extent.Add(re);
@@ -220,62 +220,62 @@ namespace Network_Server {
 							_listRF1.Add(RF1);
 						}
 
-						if (textReader.Name.ToString() == "Log")
+						if (textReader.Name == "Log")
 							_isUseLog = Convert.ToBoolean(textReader.GetAttribute("IsUse"));
 
-						if (textReader.Name.ToString() == "Barriers")
+						if (textReader.Name == "Barriers")
 							_isAutoClearBarriers = Convert.ToBoolean(textReader.GetAttribute("IsAutoClear"));
 
-						if (textReader.Name.ToString() == "Port") {
+						if (textReader.Name == "Port") {
 							DEFAULT_PORT = Convert.ToInt32(textReader.GetAttribute("Value"));
 							DEFAULT_IP_END_POINT = new IPEndPoint(DEFAULT_SERVER, DEFAULT_PORT);
 							Init(DEFAULT_IP_END_POINT);
 						}
 
-						if (textReader.Name.ToString() == "RGType")
+						if (textReader.Name == "RGType")
 							_RGType = (RGType)Convert.ToInt32(textReader.GetAttribute("RGType"));
-						if (textReader.Name.ToString() == "CostType")
+						if (textReader.Name == "CostType")
 							_CostType1 = (DralaTec.SGN_CostType)Convert.ToInt32(textReader.GetAttribute("CostType"));
-						if (textReader.Name.ToString() == "UseTimePenalty")
+						if (textReader.Name == "UseTimePenalty")
 							_UseTimePenalty1 = Convert.ToBoolean(Convert.ToInt32(textReader.GetAttribute("UseTimePenalty")));
-						if (textReader.Name.ToString() == "RouteType")
+						if (textReader.Name == "RouteType")
 							_RouteType1 = (DralaTec.SGN_RouteType)Convert.ToInt32(textReader.GetAttribute("RouteType"));
-						if (textReader.Name.ToString() == "OverlapType")
+						if (textReader.Name == "OverlapType")
 							_OverlapType1 = (DralaTec.SGN_OverlapType)Convert.ToInt32(textReader.GetAttribute("OverlapType"));
-						if (textReader.Name.ToString() == "HeuristicType")
+						if (textReader.Name == "HeuristicType")
 							_HeuristicType1 = (DralaTec.SGN_HeuristicType)Convert.ToInt32(textReader.GetAttribute("HeuristicType"));
-						if (textReader.Name.ToString() == "SPType")
+						if (textReader.Name == "SPType")
 							_ShortestPathType1 = (DralaTec.SGN_ShortestPathType)Convert.ToInt32(textReader.GetAttribute("SPType"));
-						if (textReader.Name.ToString() == "TSPType")
+						if (textReader.Name == "TSPType")
 							_TSPType1 = (DralaTec.SGN_TSPType)Convert.ToInt32(textReader.GetAttribute("TSPType"));
-						if (textReader.Name.ToString() == "IsIncidentToFacility")
+						if (textReader.Name == "IsIncidentToFacility")
 							_IsIncidentToFacility1 = Convert.ToBoolean(Convert.ToInt32(textReader.GetAttribute("IsIncidentToFacility")));
 
-						if (textReader.Name.ToString() == "ExportShapeType")
+						if (textReader.Name == "ExportShapeType")
 							_exportShapeType = (ShapeType)Convert.ToInt32(textReader.GetAttribute("ExportShapeType"));
-						if (textReader.Name.ToString() == "ExportPointFile")
+						if (textReader.Name == "ExportPointFile")
 							_exportPointType = (PointType)Convert.ToInt32(textReader.GetAttribute("ExportPointFile"));
-						if (textReader.Name.ToString() == "ExportSegmentFile")
+						if (textReader.Name == "ExportSegmentFile")
 							_exportSegmentType = (SegmentType)Convert.ToInt32(textReader.GetAttribute("ExportSegmentFile"));
 						
-						if (textReader.Name.ToString() == "IsShowRoadIndex")
+						if (textReader.Name == "IsShowRoadIndex")
 							_isRoadIndex = Convert.ToBoolean(textReader.GetAttribute("IsShowRoadIndex"));
-						if (textReader.Name.ToString() == "IsShowRoadName")
+						if (textReader.Name == "IsShowRoadName")
 							_isRoadName = Convert.ToBoolean(textReader.GetAttribute("IsShowRoadName"));
-						if (textReader.Name.ToString() == "IsShowLength")
+						if (textReader.Name == "IsShowLength")
 							_isLength = Convert.ToBoolean(textReader.GetAttribute("IsShowLength"));
-						if (textReader.Name.ToString() == "IsShowTime")
+						if (textReader.Name == "IsShowTime")
 							_isTime = Convert.ToBoolean(textReader.GetAttribute("IsShowTime"));
-						if (textReader.Name.ToString() == "IsShowTurn")
+						if (textReader.Name == "IsShowTurn")
 							_isTurn = Convert.ToBoolean(textReader.GetAttribute("IsShowTurn"));
-						if (textReader.Name.ToString() == "TempFolder")
-							_tempFolder = Convert.ToString(textReader.GetAttribute("TempFolder"));
+						if (textReader.Name == "TempFolder")
+							_tempFolder = textReader.GetAttribute("TempFolder");
 					}
 					textReader.Close();
 					if (_isUseLog)
 			        {
-						eventLog1.WriteEntry(Convert.ToString(NS_LogEvevtID.Construct_SNO3_Complete) + "\nSRC : " + AppDomain.CurrentDomain.BaseDirectory + "NS_Manager.xml\nUse Log : " + _isUseLog +
-							"\nAuto Clear Barriers : " + _isAutoClearBarriers + "\nPort : " + DEFAULT_PORT, System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEvevtID.Construct_SNO3_Complete);
+						eventLog1.WriteEntry(Convert.ToString(NS_LogEventID.Construct_SNO3_Complete) + "\nSRC : " + AppDomain.CurrentDomain.BaseDirectory + "NS_Manager.xml\nUse Log : " + _isUseLog +
+							"\nAuto Clear Barriers : " + _isAutoClearBarriers + "\nPort : " + DEFAULT_PORT, System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEventID.Construct_SNO3_Complete);
 			        }
 					// With no Service elements the listener is never started. This error entry is
 					// written whatever _isUseLog says.
@@ -348,7 +348,7 @@ namespace Network_Server {
 
 					}
 					else {
-						eventLog1.WriteEntry(Convert.ToString("OnStart fail, please intsert a network data and click on Save to start server!"), System.Diagnostics.EventLogEntryType.Error);
+						eventLog1.WriteEntry("OnStart fail, please intsert a network data and click on Save to start server!", System.Diagnostics.EventLogEntryType.Error);
 						return (false);
 					}
 
@@ -371,7 +371,7 @@ namespace Network_Server {
 			}
 			catch (System.Runtime.InteropServices.COMException) {
 				if (_isUseLog)
-					eventLog1.WriteEntry(Convert.ToString("Create SNO3 instance fail"), System.Diagnostics.EventLogEntryType.Error);
+					eventLog1.WriteEntry("Create SNO3 instance fail", System.Diagnostics.EventLogEntryType.Error);
 				return (false);
 			}
 			finally {
@@ -415,10 +415,10 @@ namespace Network_Server {
 				m_server = null;
 
 				// stop all the current socket listeners
-				StopAllSocketListers();
+				StopAllSocketListeners();
 
 				if (_isUseLog)
-					eventLog1.WriteEntry(Convert.ToString(NS_LogEvevtID.Destruct_SNO3), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEvevtID.Destruct_SNO3);
+					eventLog1.WriteEntry(Convert.ToString(NS_LogEventID.Destruct_SNO3), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEventID.Destruct_SNO3);
 				
 				try {
 					for (int i = 0; i < _listRF1.Count; i++) {
@@ -441,7 +441,7 @@ namespace Network_Server {
 		}
 
 		// Stops all current connections.
-		private void StopAllSocketListers() {
+		private void StopAllSocketListeners() {
 			// Runs after both worker threads were joined or aborted, so the list is walked without
 			// the lock.
 			foreach (TCPSocketListener listener in m_socketListenersList)
@@ -480,7 +480,7 @@ namespace Network_Server {
 							}
 						}
 						if (_isUseLog)
-							eventLog1.WriteEntry(Convert.ToString(NS_LogEvevtID.Socket_Open), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEvevtID.Socket_Open);
+							eventLog1.WriteEntry(Convert.ToString(NS_LogEventID.Socket_Open), System.Diagnostics.EventLogEntryType.Information, (int)NS_LogEventID.Socket_Open);
 						// Closes the gate for the following connection until something sets
 						// _isAcceptConn to true or the wait above runs out.
 						_isAcceptConn = false;

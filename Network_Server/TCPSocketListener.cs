@@ -226,109 +226,109 @@ namespace Network_Server
 						}
 						else
 						{
-							string[] tmp = oneLine.Split(',');
+							string[] fields = oneLine.Split(',');
 							while(_isSolving)
 							{
 								System.Threading.Thread.Sleep(100);
 							}
-							if(tmp[0] == "Flag")
+							if(fields[0] == "Flag")
 							{
-								this.Request_Flag(tmp);
+								this.Request_Flag(fields);
 							}
-							if(tmp[0] == "Flag2")
+							if(fields[0] == "Flag2")
 							{
-								this.Request_Flag2(tmp);
+								this.Request_Flag2(fields);
 							}
-							else if( tmp[0] == "Barrier")
+							else if( fields[0] == "Barrier")
 							{
-								this.Request_Barrier(tmp);
+								this.Request_Barrier(fields);
 
 							}
-							else if( tmp[0] == "Vehicle")
+							else if( fields[0] == "Vehicle")
 							{
-								this.Request_Vehicle(tmp);
+								this.Request_Vehicle(fields);
 							}
-							else if( (tmp[0] == "Barriers") && (tmp[1] == "Clear"))
+							else if( (fields[0] == "Barriers") && (fields[1] == "Clear"))
 							{
 								this.Request_ClearBarriers();
 							}
-							else if( (tmp[0] == "RouteGenerator") && (this.m_clientSocket != null))
+							else if( (fields[0] == "RouteGenerator") && (this.m_clientSocket != null))
 							{
 								this.Request_RouteGenerator();
 							}
-							else if( (tmp[0] == "ExportToPolyline") && (tmp[1] != ""))
+							else if( (fields[0] == "ExportToPolyline") && (fields[1] != ""))
 							{
-								this.Request_ExportToPolyline(tmp);
+								this.Request_ExportToPolyline(fields);
 							}
-							else if( (tmp[0] == "ExportToPolygon") && (tmp[1] != ""))
+							else if( (fields[0] == "ExportToPolygon") && (fields[1] != ""))
 							{
-								this.Request_ExportToPolygon(tmp);
+								this.Request_ExportToPolygon(fields);
 							}							
-							else if( (tmp[0] == "ExportSegmentToFile") && (this._owner_TCPServer._exportSegmentType != SegmentType.None) 
-								&& (tmp[1] != ""))
+							else if( (fields[0] == "ExportSegmentToFile") && (this._owner_TCPServer._exportSegmentType != SegmentType.None) 
+								&& (fields[1] != ""))
 							{
-								this.Request_ExportSegmentToFile(tmp);
+								this.Request_ExportSegmentToFile(fields);
 							
 							}
-							else if( (tmp[0] == "ExportSegmentToFile2") && ( Convert.ToInt32(tmp[8]) != 2 ))
+							else if( (fields[0] == "ExportSegmentToFile2") && ( (SegmentType)Convert.ToInt32(fields[8]) != SegmentType.None ))
 							{
-								this.Request_ExportSegmentToFile2(tmp);
+								this.Request_ExportSegmentToFile2(fields);
 							
 							}
-							else if( (tmp[0] == "ExportPointToFile") && (this._owner_TCPServer._exportPointType != PointType.None) 
-								&& (tmp[1] != ""))
+							else if( (fields[0] == "ExportPointToFile") && (this._owner_TCPServer._exportPointType != PointType.None) 
+								&& (fields[1] != ""))
 							{
-								this.Request_ExportPointToFile(tmp);
+								this.Request_ExportPointToFile(fields);
 							}
-							else if( (tmp[0] == "ExportPointToFile2") && ( Convert.ToInt32(tmp[2]) != 1 ))
+							else if( (fields[0] == "ExportPointToFile2") && ( (PointType)Convert.ToInt32(fields[2]) != PointType.None ))
 							{
-								this.Request_ExportPointToFile2(tmp);
+								this.Request_ExportPointToFile2(fields);
 							}
 
-							else if( tmp[0] == "FindSegment")
+							else if( fields[0] == "FindSegment")
 							{
-								this.Request_FindSegment(tmp);
+								this.Request_FindSegment(fields);
 								
 							}
-							else if( tmp[0] == "GetNRTFilePath")
+							else if( fields[0] == "GetNRTFilePath")
 							{
 								this.Request_GetNRTFilePath();
 								
 							}
 							
-							else if( tmp[0] == "ModifyProperty")
+							else if( fields[0] == "ModifyProperty")
 							{
-								this.Request_ModifyProperty(oneLine,tmp);
+								this.Request_ModifyProperty(oneLine,fields);
 							}
 							
 
-							else if( tmp[0] == "ChangeDB")
+							else if( fields[0] == "ChangeDB")
 							{
-								this.Request_ChangeDB(tmp);
+								this.Request_ChangeDB(fields);
 							}
-							else if( tmp[0] == "GetFile")
+							else if( fields[0] == "GetFile")
 							{
-								this.Request_GetFile(tmp);
+								this.Request_GetFile(fields);
 							}
-							else if( tmp[0] == "GetFile2")
+							else if( fields[0] == "GetFile2")
 							{
-								this.Request_GetFile2(tmp);
+								this.Request_GetFile2(fields);
 							}
-							else if( tmp[0] == "GetNetworkService")
+							else if( fields[0] == "GetNetworkService")
 							{
-								this.Request_GetNetworkService(tmp);
+								this.Request_GetNetworkService(fields);
 							}
-							else if( tmp[0] == "ModifyRGType")
+							else if( fields[0] == "ModifyRGType")
 							{
-								this.Request_ModifyRGType(tmp);
+								this.Request_ModifyRGType(fields);
 
 							}
-							else if( tmp[0] == "ModifyRoadSegment")
+							else if( fields[0] == "ModifyRoadSegment")
 							{
-								this.Request_ModifyRoadSegment(tmp);
+								this.Request_ModifyRoadSegment(fields);
 
 							}
-							else if( tmp[0] == "GetIsUseLogEvent")
+							else if( fields[0] == "GetIsUseLogEvent")
 							{
 								this.Request_GetIsUseLogEvent();
 							}
@@ -357,12 +357,12 @@ namespace Network_Server
 
 			if(_owner_TCPServer._isUseLog == true)
 			{
-				_owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEvevtID.Return_Value) + "\n" + str_returnValue,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.Return_Value);
+				_owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.Return_Value) + "\n" + str_returnValue,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.Return_Value);
 			}
 
 			if(_owner_TCPServer._isUseLog == true)
 			{
-				_owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEvevtID.Socket_Close),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.Socket_Close);
+				_owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.Socket_Close),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.Socket_Close);
 			}
 				
 			_owner_TCPServer._isAcceptConn = true;
@@ -370,25 +370,25 @@ namespace Network_Server
 			this.m_markedForDeletion = true;
 
 		}
-		private void Request_ModifyRoadSegment(string[] tmp)
+		private void Request_ModifyRoadSegment(string[] fields)
 		{
 			DralaTec.INetworkSegmentsEditor nse;
 			nse = (DralaTec.INetworkSegmentsEditor)this._owner_TCPServer._pRF1;
 			nse.OpenEditNrt();
-			if(tmp[2] == "Name")
+			if(fields[2] == "Name")
 			{
 			}
-			else if(tmp[2] == "Way")
+			else if(fields[2] == "Way")
 			{
-				nse.set_RoadWay(Convert.ToInt32(tmp[1]),(DralaTec.SGN_RoadWayType)(Convert.ToInt32(tmp[3])));
+				nse.set_RoadWay(Convert.ToInt32(fields[1]),(DralaTec.SGN_RoadWayType)(Convert.ToInt32(fields[3])));
 			}
-			else if(tmp[2] == "Speed")
+			else if(fields[2] == "Speed")
 			{
-				nse.set_RoadSpeed(Convert.ToInt32(tmp[1]),Convert.ToDouble(tmp[3]));
+				nse.set_RoadSpeed(Convert.ToInt32(fields[1]),Convert.ToDouble(fields[3]));
 			}
-			else if(tmp[2] == "Weight")
+			else if(fields[2] == "Weight")
 			{
- 				nse.set_RoadWeight(Convert.ToInt32(tmp[1]),Convert.ToDouble(tmp[3]));
+ 				nse.set_RoadWeight(Convert.ToInt32(fields[1]),Convert.ToDouble(fields[3]));
 			}
 			nse.CloseEditNrt();
 
@@ -396,15 +396,15 @@ namespace Network_Server
 			{
 
 					
-				this._owner_TCPServer.eventLog1.WriteEntry("Modify Road Segment\n" + tmp[1] + "." + tmp[2] + "=" + tmp[3]);
+				this._owner_TCPServer.eventLog1.WriteEntry("Modify Road Segment\n" + fields[1] + "." + fields[2] + "=" + fields[3]);
 			}
 		}
 
-		private void Request_ModifyRGType(string[] tmp)
+		private void Request_ModifyRGType(string[] fields)
 		{
 			this.str_returnValue = "";
 
-			this._owner_TCPServer._RGType = (RGType)Convert.ToInt32(tmp[1]);
+			this._owner_TCPServer._RGType = (RGType)Convert.ToInt32(fields[1]);
 			if(this._owner_TCPServer._isUseLog == true)
 			{
 				this._owner_TCPServer.eventLog1.WriteEntry("Set RGTypr = " + this._owner_TCPServer._RGType.ToString());
@@ -412,7 +412,7 @@ namespace Network_Server
 
 		}
 
-		private void Request_GetNetworkService(string[] tmp)
+		private void Request_GetNetworkService(string[] fields)
 		{
 			this.str_returnValue = "";
 
@@ -425,7 +425,7 @@ namespace Network_Server
 
 				this.str_returnValue = this.str_returnValue 
 					+ this._owner_TCPServer._listServiceID[i] + ","
-					+ Path.GetFileName((string)this._owner_TCPServer.list_NRT[i])
+					+ Path.GetFileName(this._owner_TCPServer.list_NRT[i])
 					+ "," + this._owner_TCPServer.list_SegmentCount[i]
 					+ "," + this._owner_TCPServer.list_Extent[i].Left + "," 
 					+ this._owner_TCPServer.list_Extent[i].Top +"," 
@@ -440,12 +440,12 @@ namespace Network_Server
 
 
 		}
-		private void Request_GetFile2(string[] tmp)
+		private void Request_GetFile2(string[] fields)
 		{
 			
-			if(IsInTempFolder(this._owner_TCPServer._tempFolder + @"\" + tmp[1]) && System.IO.File.Exists(this._owner_TCPServer._tempFolder + @"\" + tmp[1]) == true)
+			if(IsInTempFolder(this._owner_TCPServer._tempFolder + @"\" + fields[1]) && System.IO.File.Exists(this._owner_TCPServer._tempFolder + @"\" + fields[1]) == true)
 			{
-				System.IO.FileStream filestr = System.IO.File.OpenRead(this._owner_TCPServer._tempFolder + @"\" + tmp[1]);
+				System.IO.FileStream filestr = System.IO.File.OpenRead(this._owner_TCPServer._tempFolder + @"\" + fields[1]);
 
 				this.str_returnValue = "";
 
@@ -464,8 +464,8 @@ namespace Network_Server
 
 					
 
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEvevtID.SNO3_GetFeatureFile) + "\nBinary File : " 
-						+ this._owner_TCPServer._tempFolder + @"\" + tmp[1],System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_GetFeatureFile);
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_GetFeatureFile) + "\nBinary File : " 
+						+ this._owner_TCPServer._tempFolder + @"\" + fields[1],System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_GetFeatureFile);
 				
 				}
 				
@@ -475,7 +475,7 @@ namespace Network_Server
 				if(this._owner_TCPServer._isUseLog == true)
 				{
 
-					this._owner_TCPServer.eventLog1.WriteEntry(this._owner_TCPServer._tempFolder + "\\" + tmp[1] + " file not exist!",System.Diagnostics.EventLogEntryType.Error);
+					this._owner_TCPServer.eventLog1.WriteEntry(this._owner_TCPServer._tempFolder + "\\" + fields[1] + " file not exist!",System.Diagnostics.EventLogEntryType.Error);
 				
 				}
 				this.m_clientSocket.Send(new byte[0]);
@@ -501,13 +501,13 @@ namespace Network_Server
 				return false;
 			}
 		}
-		private void Request_GetFile(string[] tmp)
+		private void Request_GetFile(string[] fields)
 		{
 			
-			if(IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route" + tmp[1] + "_" + tmp[2]) && System.IO.File.Exists(this._owner_TCPServer._tempFolder + @"\Route" + tmp[1] + "_" + tmp[2]) == true)
+			if(IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route" + fields[1] + "_" + fields[2]) && System.IO.File.Exists(this._owner_TCPServer._tempFolder + @"\Route" + fields[1] + "_" + fields[2]) == true)
 			{
 
-				System.IO.StreamReader objReader = new System.IO.StreamReader(this._owner_TCPServer._tempFolder + @"\Route" + tmp[1] + "_" + tmp[2],System.Text.Encoding.Default);
+				System.IO.StreamReader objReader = new System.IO.StreamReader(this._owner_TCPServer._tempFolder + @"\Route" + fields[1] + "_" + fields[2],System.Text.Encoding.Default);
 
 				this.str_returnValue = "";
 
@@ -520,8 +520,8 @@ namespace Network_Server
 
 					
 
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEvevtID.SNO3_GetResultTxtFile) + "\nText File : " 
-						+ this._owner_TCPServer._tempFolder + @"\Route" + tmp[1] + "_" + tmp[2],System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_GetResultTxtFile);
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_GetResultTxtFile) + "\nText File : " 
+						+ this._owner_TCPServer._tempFolder + @"\Route" + fields[1] + "_" + fields[2],System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_GetResultTxtFile);
 				
 				}
 				
@@ -531,7 +531,7 @@ namespace Network_Server
 				if(this._owner_TCPServer._isUseLog == true)
 				{
 
-					this._owner_TCPServer.eventLog1.WriteEntry(this._owner_TCPServer._tempFolder + @"\Route" + tmp[1] + "_" + tmp[2] + " file not exist!",System.Diagnostics.EventLogEntryType.Error);
+					this._owner_TCPServer.eventLog1.WriteEntry(this._owner_TCPServer._tempFolder + @"\Route" + fields[1] + "_" + fields[2] + " file not exist!",System.Diagnostics.EventLogEntryType.Error);
 				
 				}
 				this.m_clientSocket.Send(new byte[0]);
@@ -539,194 +539,192 @@ namespace Network_Server
 			}
 
 		}
-		private void Request_ChangeDB(string[] tmp)
+		private void Request_ChangeDB(string[] fields)
 		{
-			int isServiceIDExisted = -1;
+			int serviceIndex = -1;
 			int n ;
 
 			for(n=0;n<this._owner_TCPServer._listServiceID.Count;n++)
 			{ 
-				if(this._owner_TCPServer._listServiceID[n] == Convert.ToInt32(tmp[1]))
+				if(this._owner_TCPServer._listServiceID[n] == Convert.ToInt32(fields[1]))
 				{
-					isServiceIDExisted = n;
+					serviceIndex = n;
 					break;
 				}
 			}
 
-			if(isServiceIDExisted == -1)
+			if(serviceIndex == -1)
 			{
 				return;
 			}
 
-			bool isReload = Convert.ToBoolean(tmp[2]);
+			bool isReload = Convert.ToBoolean(fields[2]);
 
-			if((bool)this._owner_TCPServer.list_IsEnable[isServiceIDExisted] == true)
+			if(this._owner_TCPServer.list_IsEnable[serviceIndex] == true)
 			{
-				if( this._owner_TCPServer.CurrentServiceNumber != isServiceIDExisted || isReload == true)
+				if( this._owner_TCPServer.CurrentServiceNumber != serviceIndex || isReload == true)
 				{
-					this._owner_TCPServer._pRF1 = this._owner_TCPServer._listRF1[isServiceIDExisted];
-					this._owner_TCPServer.CurrentServiceNumber = isServiceIDExisted;
+					this._owner_TCPServer._pRF1 = this._owner_TCPServer._listRF1[serviceIndex];
+					this._owner_TCPServer.CurrentServiceNumber = serviceIndex;
 				}
 			}
 			if(this._owner_TCPServer._isUseLog == true)
 			{
 					
-				DralaTec.IRouteFile rf;
-				rf = (DralaTec.IRouteFile)this._owner_TCPServer._pRF1;
-				this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.ChangeDB)+
+				this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.ChangeDB)+
 					"\nServiceID : " + System.Convert.ToString(this._owner_TCPServer._listServiceID[this._owner_TCPServer.CurrentServiceNumber])
-					+ "\nNRT : " + (string)rf.NRTPathName,
-					System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.ChangeDB);
+					+ "\nNRT : " + this._owner_TCPServer._pRF1.NRTPathName,
+					System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.ChangeDB);
 			}
 
 		}
 
-		private void Request_ModifyProperty(string oneLine,string[] tmp)
+		private void Request_ModifyProperty(string oneLine,string[] fields)
 		{
 			string modifiedLog = "";
 
-			if(tmp[1] == "Finder")
+			if(fields[1] == "Finder")
 			{
-				if(tmp[2] == "CostType")
+				if(fields[2] == "CostType")
 				{
-					this._owner_TCPServer._CostType1 = (DralaTec.SGN_CostType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._CostType1 = (DralaTec.SGN_CostType)Convert.ToInt32(fields[3]);
 					modifiedLog = "Cost Type: " + Convert.ToString(this._owner_TCPServer._CostType1);
 				}
-				else if(tmp[2] == "UseTimePenalty")
+				else if(fields[2] == "UseTimePenalty")
 				{
-					this._owner_TCPServer._UseTimePenalty1 = Convert.ToBoolean(Convert.ToInt32(tmp[3]));
+					this._owner_TCPServer._UseTimePenalty1 = Convert.ToBoolean(Convert.ToInt32(fields[3]));
 					modifiedLog = "Use Time Penalty: " + Convert.ToString(this._owner_TCPServer._UseTimePenalty1);
 				}
-				else if(tmp[2] == "RouteType")
+				else if(fields[2] == "RouteType")
 				{
-					this._owner_TCPServer._RouteType1 = (DralaTec.SGN_RouteType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._RouteType1 = (DralaTec.SGN_RouteType)Convert.ToInt32(fields[3]);
 					modifiedLog = "Route Type: " + Convert.ToString(this._owner_TCPServer._RouteType1);
 				}
-				else if(tmp[2] == "OverlapType")
+				else if(fields[2] == "OverlapType")
 				{
-					this._owner_TCPServer._OverlapType1 = (DralaTec.SGN_OverlapType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._OverlapType1 = (DralaTec.SGN_OverlapType)Convert.ToInt32(fields[3]);
 					modifiedLog = "Overlap Type: " + Convert.ToString(this._owner_TCPServer._OverlapType1);
 				}
-				else if(tmp[2] == "HeuristicType")
+				else if(fields[2] == "HeuristicType")
 				{
-					this._owner_TCPServer._HeuristicType1 = (DralaTec.SGN_HeuristicType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._HeuristicType1 = (DralaTec.SGN_HeuristicType)Convert.ToInt32(fields[3]);
 					modifiedLog = "Heuristic Type: " + Convert.ToString(this._owner_TCPServer._HeuristicType1);
 				}
-				else if(tmp[2] == "SPType")
+				else if(fields[2] == "SPType")
 				{
-					this._owner_TCPServer._ShortestPathType1 = (DralaTec.SGN_ShortestPathType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._ShortestPathType1 = (DralaTec.SGN_ShortestPathType)Convert.ToInt32(fields[3]);
 					modifiedLog = "Shortest Path Type: " + Convert.ToString(this._owner_TCPServer._ShortestPathType1);
 				}
-				else if(tmp[2] == "TSPType")
+				else if(fields[2] == "TSPType")
 				{
-					this._owner_TCPServer._TSPType1 = (DralaTec.SGN_TSPType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._TSPType1 = (DralaTec.SGN_TSPType)Convert.ToInt32(fields[3]);
 					modifiedLog = "TSP Type: " + Convert.ToString(this._owner_TCPServer._TSPType1);
 				}
-				else if(tmp[2] == "RouteGeneratorGType")
+				else if(fields[2] == "RouteGeneratorGType")
 				{
-					this._owner_TCPServer._RGType = (RGType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._RGType = (RGType)Convert.ToInt32(fields[3]);
 					modifiedLog = "Route Generator Type: " + Convert.ToString(this._owner_TCPServer._RGType);
 				}
-				else if(tmp[2] == "IsIncidentToFacility")
+				else if(fields[2] == "IsIncidentToFacility")
 				{
-					this._owner_TCPServer._IsIncidentToFacility1 = Convert.ToBoolean(Convert.ToInt32(tmp[3]));
+					this._owner_TCPServer._IsIncidentToFacility1 = Convert.ToBoolean(Convert.ToInt32(fields[3]));
 					modifiedLog = "IsIncidentToFacility: " + Convert.ToString(this._owner_TCPServer._IsIncidentToFacility1);
 				}
-				else if(tmp[2] == "AStarWeight")
+				else if(fields[2] == "AStarWeight")
 				{
-					this._owner_TCPServer._AStar1 = Convert.ToDouble(tmp[3]);
+					this._owner_TCPServer._AStar1 = Convert.ToDouble(fields[3]);
 					modifiedLog = "AStarWeight: " + Convert.ToString(this._owner_TCPServer._AStar1);
 				}
-				else if(tmp[2] == "DefaultStartTime")
+				else if(fields[2] == "DefaultStartTime")
 				{
-					this._owner_TCPServer._DefaultStartTime1 = Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._DefaultStartTime1 = Convert.ToInt32(fields[3]);
 					modifiedLog = "DefaultStartTime: " + Convert.ToString(this._owner_TCPServer._DefaultStartTime1);
 				}
-				else if(tmp[2] == "UseHierarchy")
+				else if(fields[2] == "UseHierarchy")
 				{
-					this._owner_TCPServer._UseHierarchy1 = Convert.ToBoolean(tmp[3]);
+					this._owner_TCPServer._UseHierarchy1 = Convert.ToBoolean(fields[3]);
 					modifiedLog = "UseHierarchy: " + Convert.ToString(this._owner_TCPServer._UseHierarchy1);
 				}
-				else if(tmp[2] == "HierarchySearchCount")
+				else if(fields[2] == "HierarchySearchCount")
 				{
-					this._owner_TCPServer._HierarchySearchCount1 = Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._HierarchySearchCount1 = Convert.ToInt32(fields[3]);
 					modifiedLog = "HierarchySearchCount: " + Convert.ToString(this._owner_TCPServer._HierarchySearchCount1);
 				}
-				else if(tmp[2] == "EarlyTimeWeight")
+				else if(fields[2] == "EarlyTimeWeight")
 				{
-					this._owner_TCPServer._EarlyTimeWeight1 = Convert.ToDouble(tmp[3]);
+					this._owner_TCPServer._EarlyTimeWeight1 = Convert.ToDouble(fields[3]);
 					modifiedLog = "EarlyTimeWeight: " + Convert.ToString(this._owner_TCPServer._EarlyTimeWeight1);
 
 				}
-				else if(tmp[2] == "LateTimeWeight")
+				else if(fields[2] == "LateTimeWeight")
 				{
-					this._owner_TCPServer._LateTimeWeight1 = Convert.ToDouble(tmp[3]);
+					this._owner_TCPServer._LateTimeWeight1 = Convert.ToDouble(fields[3]);
 					modifiedLog = "LateTimeWeight: " + Convert.ToString(this._owner_TCPServer._LateTimeWeight1);
 				}
-				else if(tmp[2] == "ReturnStartFlag")
+				else if(fields[2] == "ReturnStartFlag")
 				{
-					this._owner_TCPServer._ReturnStartFlag1 = Convert.ToBoolean(tmp[3]);
+					this._owner_TCPServer._ReturnStartFlag1 = Convert.ToBoolean(fields[3]);
 					modifiedLog = "ReturnStartFlag: " + Convert.ToString(this._owner_TCPServer._ReturnStartFlag1);
 				}
-				else if(tmp[2] == "OverLoadWeight")
+				else if(fields[2] == "OverLoadWeight")
 				{
-					this._owner_TCPServer._OverLoadWeight1 = Convert.ToDouble(tmp[3]);
+					this._owner_TCPServer._OverLoadWeight1 = Convert.ToDouble(fields[3]);
 					modifiedLog = "OverLoadWeight: " + Convert.ToString(this._owner_TCPServer._OverLoadWeight1);
 				}
-				else if(tmp[2] == "TotalTimeWeight")
+				else if(fields[2] == "TotalTimeWeight")
 				{
-					this._owner_TCPServer._TotalTimeWeight1 = Convert.ToDouble(tmp[3]);
+					this._owner_TCPServer._TotalTimeWeight1 = Convert.ToDouble(fields[3]);
 					modifiedLog = "TotalTimeWeight: " + Convert.ToString(this._owner_TCPServer._TotalTimeWeight1);
 				}
-				else if(tmp[2] == "IterationNumber")
+				else if(fields[2] == "IterationNumber")
 				{
-					this._owner_TCPServer._IterationNumber1 = Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._IterationNumber1 = Convert.ToInt32(fields[3]);
 					modifiedLog = "IterationNumber: " + Convert.ToString(this._owner_TCPServer._IterationNumber1);
 				}
-				else if(tmp[2] == "RecordFitness")
+				else if(fields[2] == "RecordFitness")
 				{
-					this._owner_TCPServer._RecordFitness1 = Convert.ToBoolean(tmp[3]);
+					this._owner_TCPServer._RecordFitness1 = Convert.ToBoolean(fields[3]);
 					modifiedLog = "RecordFitness: " + Convert.ToString(this._owner_TCPServer._RecordFitness1);
 				}
-				else if(tmp[2] == "InitialTemperature")
+				else if(fields[2] == "InitialTemperature")
 				{
-					this._owner_TCPServer._InitialTemperature1 = Convert.ToDouble(tmp[3]);
+					this._owner_TCPServer._InitialTemperature1 = Convert.ToDouble(fields[3]);
 					modifiedLog = "InitialTemperature: " + Convert.ToString(this._owner_TCPServer._InitialTemperature1);
 				}
-				else if(tmp[2] == "CoolingFrequency")
+				else if(fields[2] == "CoolingFrequency")
 				{
-					this._owner_TCPServer._CoolingFrequency1 = Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._CoolingFrequency1 = Convert.ToInt32(fields[3]);
 					modifiedLog = "CoolingFrequency: " + Convert.ToString(this._owner_TCPServer._CoolingFrequency1);
 				}
-				else if(tmp[2] == "CoolingRate")
+				else if(fields[2] == "CoolingRate")
 				{
-					this._owner_TCPServer._CoolingRate1 = Convert.ToDouble(tmp[3]);
+					this._owner_TCPServer._CoolingRate1 = Convert.ToDouble(fields[3]);
 					modifiedLog = "CoolingRate: " + Convert.ToString(this._owner_TCPServer._CoolingRate1);
 				}
-				else if(tmp[2] == "PopulationSize")
+				else if(fields[2] == "PopulationSize")
 				{
-					this._owner_TCPServer._PopulationSize1 = Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._PopulationSize1 = Convert.ToInt32(fields[3]);
 					modifiedLog = "PopulationSize: " + Convert.ToString(this._owner_TCPServer._PopulationSize1);
 				}
-				else if(tmp[2] == "CrossoverRate")
+				else if(fields[2] == "CrossoverRate")
 				{
-					this._owner_TCPServer._CrossoverRate1 = Convert.ToDouble(tmp[3]);
+					this._owner_TCPServer._CrossoverRate1 = Convert.ToDouble(fields[3]);
 					modifiedLog = "CrossoverRate: " + Convert.ToString(this._owner_TCPServer._CrossoverRate1);
 				}
-				else if(tmp[2] == "MutationRate")
+				else if(fields[2] == "MutationRate")
 				{
-					this._owner_TCPServer._MutationRate1 = Convert.ToDouble(tmp[3]);
+					this._owner_TCPServer._MutationRate1 = Convert.ToDouble(fields[3]);
 					modifiedLog = "MutationRate: " + Convert.ToString(this._owner_TCPServer._MutationRate1);
 				}
-				else if(tmp[2] == "Properties")
+				else if(fields[2] == "Properties")
 				{
-					if(Convert.ToInt32(tmp[3]) < this._owner_TCPServer.list_NRT.Count && (bool)this._owner_TCPServer.list_IsEnable[Convert.ToInt32(tmp[3])] == true)
+					if(Convert.ToInt32(fields[3]) < this._owner_TCPServer.list_NRT.Count && this._owner_TCPServer.list_IsEnable[Convert.ToInt32(fields[3])] == true)
 					{
-						this._owner_TCPServer.CurrentServiceNumber = Convert.ToInt32(tmp[3]);
+						this._owner_TCPServer.CurrentServiceNumber = Convert.ToInt32(fields[3]);
 						this._owner_TCPServer._pRF1 = this._owner_TCPServer._listRF1[this._owner_TCPServer.CurrentServiceNumber];
 					}
 
-					this._owner_TCPServer._RGType = (RGType)Convert.ToInt32(tmp[4]);
+					this._owner_TCPServer._RGType = (RGType)Convert.ToInt32(fields[4]);
 
 				
 					if(this._owner_TCPServer._RGType == RGType.MinimumSpanningTree)
@@ -748,31 +746,31 @@ namespace Network_Server
 					this._owner_TCPServer._pVes1.RemoveAll();
 
 				
-					this._owner_TCPServer._CostType1 = (DralaTec.SGN_CostType)Convert.ToInt32(tmp[5]);
-					this._owner_TCPServer._UseTimePenalty1 = Convert.ToBoolean(Convert.ToInt32(tmp[6]));
-					this._owner_TCPServer._RouteType1 = (DralaTec.SGN_RouteType)Convert.ToInt32(tmp[7]);
-					this._owner_TCPServer._OverlapType1 = (DralaTec.SGN_OverlapType)Convert.ToInt32(tmp[8]);
-					this._owner_TCPServer._ShortestPathType1 = (DralaTec.SGN_ShortestPathType)Convert.ToInt32(tmp[9]);
-					this._owner_TCPServer._HeuristicType1 = (DralaTec.SGN_HeuristicType)Convert.ToInt32(tmp[10]);
-					this._owner_TCPServer._TSPType1 = (DralaTec.SGN_TSPType)Convert.ToInt32(tmp[11]);
-					this._owner_TCPServer._IsIncidentToFacility1 = Convert.ToBoolean(Convert.ToInt32(tmp[12]));
-					this._owner_TCPServer._AStar1 = Convert.ToDouble(tmp[13]);
-					this._owner_TCPServer._DefaultStartTime1 = Convert.ToInt32(tmp[14]);
-					this._owner_TCPServer._UseHierarchy1 = Convert.ToBoolean(tmp[15]);
-					this._owner_TCPServer._HierarchySearchCount1 = Convert.ToInt32(tmp[16]);
-					this._owner_TCPServer._EarlyTimeWeight1 = Convert.ToDouble(tmp[17]);
-					this._owner_TCPServer._LateTimeWeight1 = Convert.ToDouble(tmp[18]);
-					this._owner_TCPServer._ReturnStartFlag1 = Convert.ToBoolean(tmp[19]);
-					this._owner_TCPServer._OverLoadWeight1 = Convert.ToDouble(tmp[20]);
-					this._owner_TCPServer._TotalTimeWeight1 = Convert.ToDouble(tmp[21]);
-					this._owner_TCPServer._IterationNumber1 = Convert.ToInt32(tmp[22]);
-					this._owner_TCPServer._RecordFitness1 = Convert.ToBoolean(tmp[23]);
-					this._owner_TCPServer._InitialTemperature1 = Convert.ToDouble(tmp[24]);
-					this._owner_TCPServer._CoolingFrequency1 = Convert.ToInt32(tmp[25]);
-					this._owner_TCPServer._CoolingRate1 = Convert.ToDouble(tmp[26]);
-					this._owner_TCPServer._PopulationSize1 = Convert.ToInt32(tmp[27]);
-					this._owner_TCPServer._CrossoverRate1 = Convert.ToDouble(tmp[28]);
-					this._owner_TCPServer._MutationRate1 = Convert.ToDouble(tmp.Length > 29 ? tmp[29] : tmp[28]);
+					this._owner_TCPServer._CostType1 = (DralaTec.SGN_CostType)Convert.ToInt32(fields[5]);
+					this._owner_TCPServer._UseTimePenalty1 = Convert.ToBoolean(Convert.ToInt32(fields[6]));
+					this._owner_TCPServer._RouteType1 = (DralaTec.SGN_RouteType)Convert.ToInt32(fields[7]);
+					this._owner_TCPServer._OverlapType1 = (DralaTec.SGN_OverlapType)Convert.ToInt32(fields[8]);
+					this._owner_TCPServer._ShortestPathType1 = (DralaTec.SGN_ShortestPathType)Convert.ToInt32(fields[9]);
+					this._owner_TCPServer._HeuristicType1 = (DralaTec.SGN_HeuristicType)Convert.ToInt32(fields[10]);
+					this._owner_TCPServer._TSPType1 = (DralaTec.SGN_TSPType)Convert.ToInt32(fields[11]);
+					this._owner_TCPServer._IsIncidentToFacility1 = Convert.ToBoolean(Convert.ToInt32(fields[12]));
+					this._owner_TCPServer._AStar1 = Convert.ToDouble(fields[13]);
+					this._owner_TCPServer._DefaultStartTime1 = Convert.ToInt32(fields[14]);
+					this._owner_TCPServer._UseHierarchy1 = Convert.ToBoolean(fields[15]);
+					this._owner_TCPServer._HierarchySearchCount1 = Convert.ToInt32(fields[16]);
+					this._owner_TCPServer._EarlyTimeWeight1 = Convert.ToDouble(fields[17]);
+					this._owner_TCPServer._LateTimeWeight1 = Convert.ToDouble(fields[18]);
+					this._owner_TCPServer._ReturnStartFlag1 = Convert.ToBoolean(fields[19]);
+					this._owner_TCPServer._OverLoadWeight1 = Convert.ToDouble(fields[20]);
+					this._owner_TCPServer._TotalTimeWeight1 = Convert.ToDouble(fields[21]);
+					this._owner_TCPServer._IterationNumber1 = Convert.ToInt32(fields[22]);
+					this._owner_TCPServer._RecordFitness1 = Convert.ToBoolean(fields[23]);
+					this._owner_TCPServer._InitialTemperature1 = Convert.ToDouble(fields[24]);
+					this._owner_TCPServer._CoolingFrequency1 = Convert.ToInt32(fields[25]);
+					this._owner_TCPServer._CoolingRate1 = Convert.ToDouble(fields[26]);
+					this._owner_TCPServer._PopulationSize1 = Convert.ToInt32(fields[27]);
+					this._owner_TCPServer._CrossoverRate1 = Convert.ToDouble(fields[28]);
+					this._owner_TCPServer._MutationRate1 = Convert.ToDouble(fields.Length > 29 ? fields[29] : fields[28]);
 
 					modifiedLog = "Service ID: " + Convert.ToString(this._owner_TCPServer._listServiceID[this._owner_TCPServer.CurrentServiceNumber])
 						+ "\nRouteGenerator Type: " + Convert.ToString(this._owner_TCPServer._RGType)
@@ -812,50 +810,50 @@ namespace Network_Server
 				}
 			}
 
-			else if(tmp[1] == "Export")
+			else if(fields[1] == "Export")
 			{
-				if(tmp[2] == "ExportShpaeType")
+				if(fields[2] == "ExportShpaeType")
 				{
-					this._owner_TCPServer._exportShapeType = (ShapeType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._exportShapeType = (ShapeType)Convert.ToInt32(fields[3]);
 					modifiedLog = "ExportShpaeType: " + Convert.ToString(this._owner_TCPServer._exportShapeType);
 				}
-				else if(tmp[2] == "ExportPointType")
+				else if(fields[2] == "ExportPointType")
 				{
-					this._owner_TCPServer._exportPointType = (PointType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._exportPointType = (PointType)Convert.ToInt32(fields[3]);
 					modifiedLog = "ExportPointType: " + Convert.ToString(this._owner_TCPServer._exportPointType);
 
 				}
-				else if(tmp[2] == "ExportSegmentType")
+				else if(fields[2] == "ExportSegmentType")
 				{
-					this._owner_TCPServer._exportSegmentType = (SegmentType)Convert.ToInt32(tmp[3]);
+					this._owner_TCPServer._exportSegmentType = (SegmentType)Convert.ToInt32(fields[3]);
 					modifiedLog = "ExportSegmentType: " + Convert.ToString(this._owner_TCPServer._exportSegmentType);
 				}
-				else if(tmp[2] == "IsShowRoadIndex")
+				else if(fields[2] == "IsShowRoadIndex")
 				{
-					this._owner_TCPServer._isRoadIndex = Convert.ToBoolean(tmp[3]);
+					this._owner_TCPServer._isRoadIndex = Convert.ToBoolean(fields[3]);
 					modifiedLog = "IsShowRoadIndex: " + Convert.ToString(this._owner_TCPServer._isRoadIndex);
 
 				}
-				else if(tmp[2] == "IsShowRoadName")
+				else if(fields[2] == "IsShowRoadName")
 				{
-					this._owner_TCPServer._isRoadName = Convert.ToBoolean(tmp[3]);
+					this._owner_TCPServer._isRoadName = Convert.ToBoolean(fields[3]);
 					modifiedLog = "IsShowRoadName: " + Convert.ToString(this._owner_TCPServer._isRoadName);
 
 				}
-				else if(tmp[2] == "IsShowLength")
+				else if(fields[2] == "IsShowLength")
 				{
-					this._owner_TCPServer._isLength = Convert.ToBoolean(tmp[3]);
+					this._owner_TCPServer._isLength = Convert.ToBoolean(fields[3]);
 					modifiedLog = "IsShowLength: " + Convert.ToString(this._owner_TCPServer._isLength);
 				}
-				else if(tmp[2] == "IsShowTime")
+				else if(fields[2] == "IsShowTime")
 				{
-					this._owner_TCPServer._isTime = Convert.ToBoolean(tmp[3]);
+					this._owner_TCPServer._isTime = Convert.ToBoolean(fields[3]);
 					modifiedLog = "IsShowTime: " + Convert.ToString(this._owner_TCPServer._isTime);
 
 				}
-				else if(tmp[2] == "IsShowTurn")
+				else if(fields[2] == "IsShowTurn")
 				{
-					this._owner_TCPServer._isTurn = Convert.ToBoolean(tmp[3]);
+					this._owner_TCPServer._isTurn = Convert.ToBoolean(fields[3]);
 					modifiedLog = "IsShowTurn: " + Convert.ToString(this._owner_TCPServer._isTurn);
 				}
 				
@@ -875,40 +873,38 @@ namespace Network_Server
 			
 			if(this._owner_TCPServer._isUseLog == true)
 			{
-				this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEvevtID.ModifyProperty) + "\n" + modifiedLog,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.ModifyProperty);
+				this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.ModifyProperty) + "\n" + modifiedLog,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.ModifyProperty);
 			}
 		}
 		private void Request_GetNRTFilePath()
 		{
-			DralaTec.IRouteFile rf;
-			rf = (DralaTec.IRouteFile)this._owner_TCPServer._pRF1;
-			this.str_returnValue = (string)rf.NRTPathName;
+			this.str_returnValue = this._owner_TCPServer._pRF1.NRTPathName;
 
 			if(this._owner_TCPServer._isUseLog == true)
 			{
 				this._owner_TCPServer.eventLog1.WriteEntry(
-					System.Convert.ToString((object)NS_LogEvevtID.SNO3_GetNRTFilePath) + "\nNRT : " + this.str_returnValue
-					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_GetNRTFilePath);
+					System.Convert.ToString(NS_LogEventID.SNO3_GetNRTFilePath) + "\nNRT : " + this.str_returnValue
+					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_GetNRTFilePath);
 			}
 
 		}
 
-		private void Request_FindSegment(string[] tmp)
+		private void Request_FindSegment(string[] fields)
 		{
 			DralaTec.INetworkSegmentsEditor nse;
 			nse = (DralaTec.INetworkSegmentsEditor)this._owner_TCPServer._pRF1;
 			int roadIndex = -1;
-			if(tmp.Length == 4)
+			if(fields.Length == 4)
 			{
-				roadIndex = ((DralaTec.IRouteFile)this._owner_TCPServer._pRF1).GetSegmentRoadIndex(Convert.ToDouble(tmp[1]),Convert.ToDouble(tmp[2]));
+				roadIndex = this._owner_TCPServer._pRF1.GetSegmentRoadIndex(Convert.ToDouble(fields[1]),Convert.ToDouble(fields[2]));
 			}
-			else if(tmp.Length == 3)
+			else if(fields.Length == 3)
 			{
-				if(Convert.ToInt32(tmp[1]) > ((DralaTec.IRouteFile)this._owner_TCPServer._pRF1).SegmentCount )
+				if(Convert.ToInt32(fields[1]) > this._owner_TCPServer._pRF1.SegmentCount )
 				{
-					tmp[1] = "-1";
+					fields[1] = "-1";
 				}
-				roadIndex = Convert.ToInt32(tmp[1]);
+				roadIndex = Convert.ToInt32(fields[1]);
 			}
 			if(roadIndex != -1)
 			{
@@ -918,13 +914,13 @@ namespace Network_Server
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_FindSegment)
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_FindSegment)
 					+"\nRoadIndex : "+ (roadIndex) 
 					+"\nName : "+ (nse.get_RoadName(roadIndex))
 					+"\nWay : "+ ((int)nse.get_RoadWay(roadIndex))
 					+"\nSpeed : "+ (nse.get_RoadSpeed(roadIndex))
 					+"\nWeight : "+ (nse.get_RoadWeight(roadIndex))
-					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_FindSegment);
+					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_FindSegment);
 				}
 			}
 			else
@@ -933,13 +929,13 @@ namespace Network_Server
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_FindSegment)
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_FindSegment)
 						+"\nRoadIndex : -1"
 						+"\nName : "
 						+"\nWay : -1"
 						+"\nSpeed : -1"
 						+"\nWeight : -1"
-						,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_FindSegment);
+						,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_FindSegment);
 				}
 			}
 
@@ -947,13 +943,13 @@ namespace Network_Server
 		}
 
 
-		private void Request_ExportPointToFile2(string[] tmp)
+		private void Request_ExportPointToFile2(string[] fields)
 		{
 		try
 		{
 
-			this._owner_TCPServer._exportPointType = (PointType)Convert.ToInt32(tmp[2]);
-			if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route0_" + tmp[1]))
+			this._owner_TCPServer._exportPointType = (PointType)Convert.ToInt32(fields[2]);
+			if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route0_" + fields[1]))
 			{
 				return;
 			}
@@ -978,13 +974,13 @@ namespace Network_Server
 						DralaTec.Route route;
 						route = this._RR1.get_Route(i);
 
-						pRRE.ExportAllVerticesToFile( route,_owner_TCPServer._tempFolder + @"\Route" + i + "_" + tmp[1],false);
+						pRRE.ExportAllVerticesToFile( route,_owner_TCPServer._tempFolder + @"\Route" + i + "_" + fields[1],false);
 
 						if(this._owner_TCPServer._isUseLog == true)
 						{
 							this._owner_TCPServer.eventLog1.WriteEntry(
-								System.Convert.ToString((object)NS_LogEvevtID.SNO3_ExportPointToFile) 
-								+ "\n" + this._owner_TCPServer._tempFolder + @"\Route" + i + "_" + tmp[1] + "\n");
+								System.Convert.ToString(NS_LogEventID.SNO3_ExportPointToFile) 
+								+ "\n" + this._owner_TCPServer._tempFolder + @"\Route" + i + "_" + fields[1] + "\n");
 						}
 					}
 				}
@@ -1000,12 +996,12 @@ namespace Network_Server
 
 		}
 
-		private void Request_ExportPointToFile(string[] tmp)
+		private void Request_ExportPointToFile(string[] fields)
 		{
 		try
 		{
 			str_returnValue = "";
-			if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route0_" + tmp[1]))
+			if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route0_" + fields[1]))
 			{
 				return;
 			}
@@ -1030,13 +1026,13 @@ namespace Network_Server
 						DralaTec.Route route;
 						route = this._RR1.get_Route(i);
 
-						pRRE.ExportAllVerticesToFile( route,_owner_TCPServer._tempFolder + @"\Route" + i + "_" + tmp[1],false);
+						pRRE.ExportAllVerticesToFile( route,_owner_TCPServer._tempFolder + @"\Route" + i + "_" + fields[1],false);
 
 						if(this._owner_TCPServer._isUseLog == true)
 						{
 							this._owner_TCPServer.eventLog1.WriteEntry(
-								System.Convert.ToString((object)NS_LogEvevtID.SNO3_ExportPointToFile) 
-								+ "\n" + this._owner_TCPServer._tempFolder + @"\Route" + i + "_" + tmp[1] + "\n");
+								System.Convert.ToString(NS_LogEventID.SNO3_ExportPointToFile) 
+								+ "\n" + this._owner_TCPServer._tempFolder + @"\Route" + i + "_" + fields[1] + "\n");
 						}
 					}
 				}
@@ -1051,16 +1047,16 @@ namespace Network_Server
 		}
 
 		}
-		private void Request_ExportSegmentToFile2(string[] tmp)
+		private void Request_ExportSegmentToFile2(string[] fields)
 		{
-			this._owner_TCPServer._isRoadIndex = Convert.ToBoolean(tmp[2]);
-			this._owner_TCPServer._isRoadName = Convert.ToBoolean(tmp[3]);
-			this._owner_TCPServer._isLength = Convert.ToBoolean(tmp[4]);
-			this._owner_TCPServer._isTime = Convert.ToBoolean(tmp[5]);
-			this._owner_TCPServer._isTurn = Convert.ToBoolean(tmp[6]);
-			this._owner_TCPServer._isTurnNodePoint = Convert.ToBoolean(tmp[7]);
-			this._owner_TCPServer._exportSegmentType = (SegmentType)Convert.ToInt32(tmp[8]);
-			if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route0_" + tmp[1]))
+			this._owner_TCPServer._isRoadIndex = Convert.ToBoolean(fields[2]);
+			this._owner_TCPServer._isRoadName = Convert.ToBoolean(fields[3]);
+			this._owner_TCPServer._isLength = Convert.ToBoolean(fields[4]);
+			this._owner_TCPServer._isTime = Convert.ToBoolean(fields[5]);
+			this._owner_TCPServer._isTurn = Convert.ToBoolean(fields[6]);
+			this._owner_TCPServer._isTurnNodePoint = Convert.ToBoolean(fields[7]);
+			this._owner_TCPServer._exportSegmentType = (SegmentType)Convert.ToInt32(fields[8]);
+			if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route0_" + fields[1]))
 			{
 				return;
 			}
@@ -1091,7 +1087,7 @@ namespace Network_Server
 
 					if(this._owner_TCPServer._isUseLog == true)
 					{
-						this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Solve_Complete) 
+						this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Solve_Complete) 
 							+ "\n SP Export Segment: \n" + path);
 					}
 
@@ -1102,27 +1098,27 @@ namespace Network_Server
 						DralaTec.SGN_ExportMode em = 0;
 						if(this._owner_TCPServer._isRoadIndex == true)
 						{
-							em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnArcIndex));
+							em |= (DralaTec.SGN_ExportMode)sgnArcIndex;
 						}
 						if(this._owner_TCPServer._isRoadName == true)
 						{
-							em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnRoadName));
+							em |= (DralaTec.SGN_ExportMode)sgnRoadName;
 						}
 						if(this._owner_TCPServer._isLength == true)
 						{
-							em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnLength));
+							em |= (DralaTec.SGN_ExportMode)sgnLength;
 						}
 						if(this._owner_TCPServer._isTime == true)
 						{
-							em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnTime));
+							em |= (DralaTec.SGN_ExportMode)sgnTime;
 						}
 						if(this._owner_TCPServer._isTurn == true)
 						{
-							em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnTurn));
+							em |= (DralaTec.SGN_ExportMode)sgnTurn;
 						}
 						if(this._owner_TCPServer._isTurnNodePoint == true)
 						{
-							em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnIsTurnNodePoint));
+							em |= (DralaTec.SGN_ExportMode)sgnIsTurnNodePoint;
 						}
 
 						if(this._owner_TCPServer._isUseLog == true)
@@ -1130,7 +1126,7 @@ namespace Network_Server
 							this._owner_TCPServer.eventLog1.WriteEntry("ExportMode:\n" + (int)em);
 						}
 
-						pRRE.ExportToFile(route,_owner_TCPServer._tempFolder + @"\Route" + i + "_" + tmp[1],em,(DralaTec.SGN_ExportType)Convert.ToInt32(tmp[8]),";");
+						pRRE.ExportToFile(route,_owner_TCPServer._tempFolder + @"\Route" + i + "_" + fields[1],em,(DralaTec.SGN_ExportType)Convert.ToInt32(fields[8]),";");
 
 						string str_filename = _owner_TCPServer._tempFolder + @"\Route" + i + "_SERIndex.txt";
 
@@ -1150,15 +1146,15 @@ namespace Network_Server
 						if(this._owner_TCPServer._isUseLog == true)
 						{
 							this._owner_TCPServer.eventLog1.WriteEntry(
-								System.Convert.ToString((object)NS_LogEvevtID.SNO3_ExportSegmentToFile) 
-								+ "\n" + this._owner_TCPServer._tempFolder + @"\Route" + i + "_" + tmp[1]
+								System.Convert.ToString(NS_LogEventID.SNO3_ExportSegmentToFile) 
+								+ "\n" + this._owner_TCPServer._tempFolder + @"\Route" + i + "_" + fields[1]
 								+ "\nIsShowRoadIndex: " + Convert.ToString(this._owner_TCPServer._isRoadIndex)
 								+ "\nIsShowRoadName: " + Convert.ToString(this._owner_TCPServer._isRoadName)
 								+ "\nIsShowLength: " + Convert.ToString(this._owner_TCPServer._isLength)
 								+ "\nIsShowTime: " + Convert.ToString(this._owner_TCPServer._isTime)
 								+ "\nIsShowTurn: " + Convert.ToString(this._owner_TCPServer._isTurn)
 								+ "\nIsShowTurnNodePoint: " + Convert.ToString(this._owner_TCPServer._isTurnNodePoint)
-								+ "\nExportSegmentType: " + Convert.ToString(this._owner_TCPServer._exportSegmentType),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_ExportSegmentToFile);
+								+ "\nExportSegmentType: " + Convert.ToString(this._owner_TCPServer._exportSegmentType),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_ExportSegmentToFile);
 						}
 
 
@@ -1166,9 +1162,9 @@ namespace Network_Server
 				}
 			}
 		}
-		private void Request_ExportSegmentToFile(string[] tmp)
+		private void Request_ExportSegmentToFile(string[] fields)
 		{
-				if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route0_" + tmp[1]))
+				if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\Route0_" + fields[1]))
 				{
 					return;
 				}
@@ -1200,7 +1196,7 @@ namespace Network_Server
 
 						if(this._owner_TCPServer._isUseLog == true)
 						{
-							this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Solve_Complete) 
+							this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Solve_Complete) 
 								+ "\n Export Segment: \n" + path);
 						}
 
@@ -1212,38 +1208,38 @@ namespace Network_Server
 							em = 0;
 							if(this._owner_TCPServer._isRoadIndex == true)
 							{
-								em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnArcIndex));
+								em |= (DralaTec.SGN_ExportMode)sgnArcIndex;
 							}
 							if(this._owner_TCPServer._isRoadName == true)
 							{
-								em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnRoadName));
+								em |= (DralaTec.SGN_ExportMode)sgnRoadName;
 							}
 							if(this._owner_TCPServer._isLength == true)
 							{
-								em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnLength));
+								em |= (DralaTec.SGN_ExportMode)sgnLength;
 							}
 							if(this._owner_TCPServer._isTime == true)
 							{
-								em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnTime));
+								em |= (DralaTec.SGN_ExportMode)sgnTime;
 							}
 							if(this._owner_TCPServer._isTurn == true)
 							{
-								em |= (DralaTec.SGN_ExportMode)((int)(DralaTec.SGN_ExportMode)(sgnTurn));
+								em |= (DralaTec.SGN_ExportMode)sgnTurn;
 							}
 
-							pRRE.ExportToFile(route,_owner_TCPServer._tempFolder + @"\Route" + i + "_" + tmp[1],em,(DralaTec.SGN_ExportType)sgnDecimals,";");
+							pRRE.ExportToFile(route,_owner_TCPServer._tempFolder + @"\Route" + i + "_" + fields[1],em,(DralaTec.SGN_ExportType)sgnDecimals,";");
 
 							if(this._owner_TCPServer._isUseLog == true)
 							{
 								this._owner_TCPServer.eventLog1.WriteEntry(
-									System.Convert.ToString((object)NS_LogEvevtID.SNO3_ExportSegmentToFile) 
-									+ "\n" + this._owner_TCPServer._tempFolder + @"\Route" + i + "_" + tmp[1]
+									System.Convert.ToString(NS_LogEventID.SNO3_ExportSegmentToFile) 
+									+ "\n" + this._owner_TCPServer._tempFolder + @"\Route" + i + "_" + fields[1]
 									+ "\nIsShowRoadIndex: " + Convert.ToString(this._owner_TCPServer._isRoadIndex)
 									+ "\nIsShowRoadName: " + Convert.ToString(this._owner_TCPServer._isRoadName)
 									+ "\nIsShowLength: " + Convert.ToString(this._owner_TCPServer._isLength)
 									+ "\nIsShowTime: " + Convert.ToString(this._owner_TCPServer._isTime)
 									+ "\nIsShowTurn: " + Convert.ToString(this._owner_TCPServer._isTurn)
-									+ "\nExportSegmentType: " + Convert.ToString(this._owner_TCPServer._exportSegmentType),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_ExportSegmentToFile);
+									+ "\nExportSegmentType: " + Convert.ToString(this._owner_TCPServer._exportSegmentType),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_ExportSegmentToFile);
 							}
 
 
@@ -1253,9 +1249,9 @@ namespace Network_Server
 				}
 		}
 
-		private void Request_ExportToPolygon(string[] tmp)
+		private void Request_ExportToPolygon(string[] fields)
 		{
-		if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\" + tmp[1]))
+		if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\" + fields[1]))
 		{
 			return;
 		}
@@ -1277,9 +1273,9 @@ namespace Network_Server
 				DralaTec.IRouteResultPolygonExporter frrp;
 				frrp = (DralaTec.IRouteResultPolygonExporter)pRRE;
 
-				frrp.CreatePolygonFeatureClass(this._RR1,_owner_TCPServer._tempFolder + @"\" + tmp[1]);
+				frrp.CreatePolygonFeatureClass(this._RR1,_owner_TCPServer._tempFolder + @"\" + fields[1]);
 			
-				string stxt = tmp[1].Substring(0, tmp[1].LastIndexOf(".")) + ".txt";
+				string stxt = fields[1].Substring(0, fields[1].LastIndexOf(".")) + ".txt";
 				frrp.CreatePolygonFeatureClass(this._RR1,_owner_TCPServer._tempFolder + @"\" + stxt);
 
 			}
@@ -1288,14 +1284,14 @@ namespace Network_Server
 			if(this._owner_TCPServer._isUseLog == true)
 			{
 				this._owner_TCPServer.eventLog1.WriteEntry(
-					System.Convert.ToString((object)NS_LogEvevtID.SNO3_ExportToPolygon) 
-					+ "\n" + this._owner_TCPServer._tempFolder + @"\" + tmp[1],System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_ExportToPolygon);
+					System.Convert.ToString(NS_LogEventID.SNO3_ExportToPolygon) 
+					+ "\n" + this._owner_TCPServer._tempFolder + @"\" + fields[1],System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_ExportToPolygon);
 			}
 
 		}
-		private void Request_ExportToPolyline(string[] tmp)
+		private void Request_ExportToPolyline(string[] fields)
 		{
-			if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\" + tmp[1]))
+			if(!IsInTempFolder(this._owner_TCPServer._tempFolder + @"\" + fields[1]))
 			{
 				return;
 			}
@@ -1314,15 +1310,15 @@ namespace Network_Server
 					pRRE.SegmentPointsAgent = spa;
 					pRRE.NetworkSegmentsEditor = nse;
 					
-					pRRE.CreateFeatureClass(this._RR1,_owner_TCPServer._tempFolder + @"\" + tmp[1],(DralaTec.SGN_OutputShapeType)sgnPolyline);
+					pRRE.CreateFeatureClass(this._RR1,_owner_TCPServer._tempFolder + @"\" + fields[1],(DralaTec.SGN_OutputShapeType)sgnPolyline);
 				}
 			}
 
 			if(this._owner_TCPServer._isUseLog == true)
 			{
 				this._owner_TCPServer.eventLog1.WriteEntry(
-					System.Convert.ToString((object)NS_LogEvevtID.SNO3_ExportToPolyline) 
-					+ "\n" + this._owner_TCPServer._tempFolder + @"\" + tmp[1],System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_ExportToPolyline);
+					System.Convert.ToString(NS_LogEventID.SNO3_ExportToPolyline) 
+					+ "\n" + this._owner_TCPServer._tempFolder + @"\" + fields[1],System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_ExportToPolyline);
 			}
 
 		}
@@ -1342,7 +1338,7 @@ namespace Network_Server
 				}
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Solve_Start) 
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Solve_Start) 
 						+ "\nflag1\n" + str_eventlog);
 				}
 
@@ -1353,7 +1349,7 @@ namespace Network_Server
 				}
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Solve_Start) 
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Solve_Start) 
 						+ "\nbarrier\n" + str_eventlog);
 				}
 
@@ -1365,7 +1361,7 @@ namespace Network_Server
 				}
 				if(this._owner_TCPServer._pFgs2.Count > 0 && this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Solve_Start) 
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Solve_Start) 
 						+ "\nflag2\n"+ str_eventlog);
 				}
 			}
@@ -1605,7 +1601,7 @@ namespace Network_Server
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Solve_Complete) 
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Solve_Complete) 
 						+ "\n Route0 Solution: \n" + path);
 				}
 				
@@ -1614,10 +1610,10 @@ namespace Network_Server
 					+ "," + Convert.ToString(this._RR1.RouteCount);
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Solve_Complete) 
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Solve_Complete) 
 						+ logPerformname + "\n\nDistance:" + Convert.ToString(this._RR1.TotalDistance)
 						+ "\nTime:" + Convert.ToString(this._RR1.TotalTime) 
-						+ "\nRouteCount:" + Convert.ToString(this._RR1.RouteCount),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_Solve_Complete);
+						+ "\nRouteCount:" + Convert.ToString(this._RR1.RouteCount),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_Solve_Complete);
 					}
 			}
 			else
@@ -1626,8 +1622,8 @@ namespace Network_Server
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Solve_Complete) 
-						+ logPerformname + "\n\nDistance: -1\nTime: -1\nRouteCount: 0",System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_Solve_Complete);
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Solve_Complete) 
+						+ logPerformname + "\n\nDistance: -1\nTime: -1\nRouteCount: 0",System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_Solve_Complete);
 				}
 			}
 		}
@@ -1638,13 +1634,13 @@ namespace Network_Server
 
 			if(this._owner_TCPServer._isUseLog == true)
 			{
-				this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_ClearBarriers)
-					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_ClearBarriers);
+				this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_ClearBarriers)
+					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_ClearBarriers);
 			}
 
 		}
 
-		private void Request_Vehicle(string[] tmp)
+		private void Request_Vehicle(string[] fields)
 		{
 
 			DralaTec.Vehicle pV = new DralaTec.Vehicle();
@@ -1658,52 +1654,52 @@ namespace Network_Server
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Add_Vehicle)
-						,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_Add_Vehicle);
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Add_Vehicle)
+						,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_Add_Vehicle);
 				}
 			}
 		}
 
-		private void Request_Barrier(string[] tmp)
+		private void Request_Barrier(string[] fields)
 		{
 			DralaTec.Barrier pBarrier = new DralaTec.Barrier();
 			DralaTec.tagSGNPoint point;
-			point.x = Convert.ToDouble(tmp[1]);
-			point.y = Convert.ToDouble(tmp[2]);
+			point.x = Convert.ToDouble(fields[1]);
+			point.y = Convert.ToDouble(fields[2]);
 			pBarrier.Position = point;
-			if(Convert.ToInt32(tmp[3]) < 0)
+			if(Convert.ToInt32(fields[3]) < 0)
 			{
-				pBarrier.RoadIndex = ((DralaTec.IRouteFile)this._owner_TCPServer._pRF1).GetSegmentRoadIndex(Convert.ToDouble(tmp[1]),Convert.ToDouble(tmp[2]));
+				pBarrier.RoadIndex = this._owner_TCPServer._pRF1.GetSegmentRoadIndex(Convert.ToDouble(fields[1]),Convert.ToDouble(fields[2]));
 			}
 			else
 			{
-				pBarrier.RoadIndex = Convert.ToInt32(tmp[3]);
+				pBarrier.RoadIndex = Convert.ToInt32(fields[3]);
 			}
-			if(Convert.ToInt32(tmp[4]) >= 0 && Convert.ToInt32(tmp[5]) > 0)
+			if(Convert.ToInt32(fields[4]) >= 0 && Convert.ToInt32(fields[5]) > 0)
 			{
 				DralaTec.TimeWindows pTW = new DralaTec.TimeWindows();
-				pTW.AddTimeWindow(Convert.ToInt32(tmp[4]),Convert.ToInt32(tmp[5]));
+				pTW.AddTimeWindow(Convert.ToInt32(fields[4]),Convert.ToInt32(fields[5]));
 				pBarrier.TimeWindows = pTW;
 			}
-			if(Convert.ToInt32(tmp[6]) >= 0 && Convert.ToInt32(tmp[6]) < 3)
+			if(Convert.ToInt32(fields[6]) >= 0 && Convert.ToInt32(fields[6]) < 3)
 			{
-				pBarrier.CurbApproach = Convert.ToInt32(tmp[6]);
+				pBarrier.CurbApproach = Convert.ToInt32(fields[6]);
 			}
 			this._owner_TCPServer._pBrs1.Add(pBarrier);
 
 			if(this._owner_TCPServer._isUseLog == true)
 			{
-				this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Add_Barrier) + "\nX:" + tmp[1] 
-				+ "\nY:" + tmp[2]
+				this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Add_Barrier) + "\nX:" + fields[1] 
+				+ "\nY:" + fields[2]
 				+ "\nRoadIndex:" + Convert.ToString(pBarrier.RoadIndex)
 				+ "\nTimeWindows count:" + Convert.ToString(pBarrier.TimeWindows.Count)
-				+ "\nStartTime:" + Convert.ToString(tmp[4])
-				+ "\nEndTime:" + Convert.ToString(tmp[5])
+				+ "\nStartTime:" + fields[4]
+				+ "\nEndTime:" + fields[5]
 				+ "\nCurbApproach:" + Convert.ToString(pBarrier.CurbApproach)
-				,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_Add_Barrier);
+				,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_Add_Barrier);
 			}
 		}
-		private void Request_Flag(string[] tmp)
+		private void Request_Flag(string[] fields)
 		{
 			if(this._owner_TCPServer._RGType == RGType.ShortestPath || this._owner_TCPServer._RGType == RGType.SuperiorRoutePlanning 
 				|| this._owner_TCPServer._RGType == RGType.MinimumSpanningTree || this._owner_TCPServer._RGType == RGType.CenterProblem
@@ -1711,85 +1707,85 @@ namespace Network_Server
 			{
 				DralaTec.Stop stop = new DralaTec.Stop();
 				DralaTec.tagSGNPoint point;
-				point.x = Convert.ToDouble(tmp[1]);
-				point.y = Convert.ToDouble(tmp[2]);
+				point.x = Convert.ToDouble(fields[1]);
+				point.y = Convert.ToDouble(fields[2]);
 				
 				stop.Position = point;
-				if(Convert.ToInt32(tmp[3]) < 0)
+				if(Convert.ToInt32(fields[3]) < 0)
 				{
-					stop.RoadIndex = ((DralaTec.IRouteFile)this._owner_TCPServer._pRF1).GetSegmentRoadIndex(Convert.ToDouble(tmp[1]),Convert.ToDouble(tmp[2]));
+					stop.RoadIndex = this._owner_TCPServer._pRF1.GetSegmentRoadIndex(Convert.ToDouble(fields[1]),Convert.ToDouble(fields[2]));
 				}
 				else
 				{
-					stop.RoadIndex = Convert.ToInt32(tmp[3]);
+					stop.RoadIndex = Convert.ToInt32(fields[3]);
 				}
-				if(Convert.ToInt32(tmp[4]) >= 0 && Convert.ToInt32(tmp[5]) > 0)
+				if(Convert.ToInt32(fields[4]) >= 0 && Convert.ToInt32(fields[5]) > 0)
 				{
 					DralaTec.TimeWindows timeWindow;
 					timeWindow = new DralaTec.TimeWindows();
 
-					timeWindow.AddTimeWindow(Convert.ToInt32(tmp[4]),Convert.ToInt32(tmp[5]));
+					timeWindow.AddTimeWindow(Convert.ToInt32(fields[4]),Convert.ToInt32(fields[5]));
 					stop.TimeWindows = timeWindow;
 				}
-				if(Convert.ToInt32(tmp[6]) >= 0 && Convert.ToInt32(tmp[6]) <= 2)
+				if(Convert.ToInt32(fields[6]) >= 0 && Convert.ToInt32(fields[6]) <= 2)
 				{
-					stop.CurbApproach = Convert.ToInt32(tmp[6]);
+					stop.CurbApproach = Convert.ToInt32(fields[6]);
 				}
-				stop.Duration = Convert.ToInt32(tmp[7]);
-				stop.Weight = Convert.ToDouble(tmp[8]);
+				stop.Duration = Convert.ToInt32(fields[7]);
+				stop.Weight = Convert.ToDouble(fields[8]);
 				this._owner_TCPServer._pFgs1.Add(stop);
 
 				
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Add_Flag)
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Add_Flag)
 					+"\nStop" 
-					+ "\n\nX:" + tmp[1] 
-					+ "\nY:" + tmp[2]
+					+ "\n\nX:" + fields[1] 
+					+ "\nY:" + fields[2]
 					+ "\nRoadIndex:" + Convert.ToString(stop.RoadIndex)
 					+ "\nTimeWindows count:" + Convert.ToString(stop.TimeWindows.Count)
-					+ "\nStartTime:" + Convert.ToString(tmp[4])
-					+ "\nEndTime:" + Convert.ToString(tmp[5])
+					+ "\nStartTime:" + fields[4]
+					+ "\nEndTime:" + fields[5]
 					+ "\nCurbApproach:" + Convert.ToString(stop.CurbApproach)
 					+ "\nDuration:" + Convert.ToString(stop.Duration)
 					+ "\nWeight:" + Convert.ToString(stop.Weight)
-					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_Add_Flag);
+					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_Add_Flag);
 				}
 			}
 			else if(this._owner_TCPServer._RGType == RGType.ServiceArea || this._owner_TCPServer._RGType == RGType.ClosestFacilities)
 			{
 				DralaTec.Facility facility = new DralaTec.Facility();
 				DralaTec.tagSGNPoint point;
-				point.x = Convert.ToDouble(tmp[1]);
-				point.y = Convert.ToDouble(tmp[2]);
+				point.x = Convert.ToDouble(fields[1]);
+				point.y = Convert.ToDouble(fields[2]);
 				
 				facility.Position = point;
-				if(Convert.ToInt32(tmp[3]) < 0)
+				if(Convert.ToInt32(fields[3]) < 0)
 				{
-					facility.RoadIndex = ((DralaTec.IRouteFile)this._owner_TCPServer._pRF1).GetSegmentRoadIndex(Convert.ToDouble(tmp[1]),Convert.ToDouble(tmp[2]));
+					facility.RoadIndex = this._owner_TCPServer._pRF1.GetSegmentRoadIndex(Convert.ToDouble(fields[1]),Convert.ToDouble(fields[2]));
 				}
 				else
 				{
-					facility.RoadIndex = Convert.ToInt32(tmp[3]);
+					facility.RoadIndex = Convert.ToInt32(fields[3]);
 				}
-				if(Convert.ToInt32(tmp[4]) >= 0 && (Convert.ToInt32(tmp[5])) > 0)
+				if(Convert.ToInt32(fields[4]) >= 0 && (Convert.ToInt32(fields[5])) > 0)
 				{
 					DralaTec.TimeWindows timeWindow;
 					timeWindow = new DralaTec.TimeWindows();
 
-					timeWindow.AddTimeWindow(Convert.ToInt32(tmp[4]),Convert.ToInt32(tmp[5]));
+					timeWindow.AddTimeWindow(Convert.ToInt32(fields[4]),Convert.ToInt32(fields[5]));
 					facility.TimeWindows = timeWindow;
 				}
-				if(Convert.ToInt32(tmp[6]) >= 0 && Convert.ToInt32(tmp[6]) <= 2)
+				if(Convert.ToInt32(fields[6]) >= 0 && Convert.ToInt32(fields[6]) <= 2)
 				{
-					facility.CurbApproach = Convert.ToInt32(tmp[6]);
+					facility.CurbApproach = Convert.ToInt32(fields[6]);
 				}
-				if((Convert.ToInt32(tmp[11])) > 0)
+				if((Convert.ToInt32(fields[11])) > 0)
 				{
-					for(int i = 0; i < Convert.ToInt32(tmp[11]);++i)
+					for(int i = 0; i < Convert.ToInt32(fields[11]);++i)
 					{
-						facility.AddRange(Convert.ToDouble(tmp[12 + i]));
+						facility.AddRange(Convert.ToDouble(fields[12 + i]));
 					}
 				}
 				this._owner_TCPServer._pFgs1.Add(facility);
@@ -1798,124 +1794,124 @@ namespace Network_Server
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Add_Flag)
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Add_Flag)
 						+"\nFacility"
-						+ "\n\nX:" + tmp[1] 
-						+ "\nY:" + tmp[2]
+						+ "\n\nX:" + fields[1] 
+						+ "\nY:" + fields[2]
 						+ "\nRoadIndex:" + Convert.ToString(facility.RoadIndex)
 						+ "\nTimeWindows count:" + Convert.ToString(facility.TimeWindows.Count)
-						+ "\nStartTime:" + Convert.ToString(tmp[4])
-						+ "\nEndTime:" + Convert.ToString(tmp[5])
+						+ "\nStartTime:" + fields[4]
+						+ "\nEndTime:" + fields[5]
 						+ "\nCurbApproach:" + Convert.ToString(facility.CurbApproach)
-						+ "\nRange Count:" + Convert.ToString(facility.RangeCount),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_Add_Flag);
+						+ "\nRange Count:" + Convert.ToString(facility.RangeCount),System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_Add_Flag);
 				}
 			}
 			else if(this._owner_TCPServer._RGType == RGType.VehicleRoutingProblem)
 			{
 				DralaTec.Order order = new DralaTec.Order();
 				DralaTec.tagSGNPoint point;
-				point.x = Convert.ToDouble(tmp[1]);
-				point.y = Convert.ToDouble(tmp[2]);
+				point.x = Convert.ToDouble(fields[1]);
+				point.y = Convert.ToDouble(fields[2]);
 				
 				order.Position = point;
-				if(Convert.ToInt32(tmp[3]) < 0)
+				if(Convert.ToInt32(fields[3]) < 0)
 				{
-					order.RoadIndex = ((DralaTec.IRouteFile)this._owner_TCPServer._pRF1).GetSegmentRoadIndex(Convert.ToDouble(tmp[1]),Convert.ToDouble(tmp[2]));
+					order.RoadIndex = this._owner_TCPServer._pRF1.GetSegmentRoadIndex(Convert.ToDouble(fields[1]),Convert.ToDouble(fields[2]));
 				}
 				else
 				{
-					order.RoadIndex = Convert.ToInt32(tmp[3]);
+					order.RoadIndex = Convert.ToInt32(fields[3]);
 				}
-				if(Convert.ToInt32(tmp[4]) >= 0 && (Convert.ToInt32(tmp[5])) > 0)
+				if(Convert.ToInt32(fields[4]) >= 0 && (Convert.ToInt32(fields[5])) > 0)
 				{
 					DralaTec.TimeWindows timeWindow;
 					timeWindow = new DralaTec.TimeWindows();
 
-					timeWindow.AddTimeWindow(Convert.ToInt32(tmp[4]),Convert.ToInt32(tmp[5]));
+					timeWindow.AddTimeWindow(Convert.ToInt32(fields[4]),Convert.ToInt32(fields[5]));
 					order.TimeWindows = timeWindow;
 				}
-				if(Convert.ToInt32(tmp[6]) >= 0 && Convert.ToInt32(tmp[6]) <= 2)
+				if(Convert.ToInt32(fields[6]) >= 0 && Convert.ToInt32(fields[6]) <= 2)
 				{
-					order.CurbApproach = Convert.ToInt32(tmp[6]);
+					order.CurbApproach = Convert.ToInt32(fields[6]);
 				}
-				order.Duration = Convert.ToInt32(tmp[7]);
-				order.Weight = Convert.ToDouble(tmp[8]);
-				order.Delivery = Convert.ToDouble(tmp[9]);
-				order.Pickup = Convert.ToDouble(tmp[10]);
+				order.Duration = Convert.ToInt32(fields[7]);
+				order.Weight = Convert.ToDouble(fields[8]);
+				order.Delivery = Convert.ToDouble(fields[9]);
+				order.Pickup = Convert.ToDouble(fields[10]);
 				this._owner_TCPServer._pFgs1.Add(order);
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Add_Flag)
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Add_Flag)
 					+"\nOrder" 
-					+ "\n\nX:" + tmp[1] 
-					+ "\nY:" + tmp[2]
+					+ "\n\nX:" + fields[1] 
+					+ "\nY:" + fields[2]
 					+ "\nRoadIndex:" + Convert.ToString(order.RoadIndex)
 					+ "\nTimeWindows count:" + Convert.ToString(order.TimeWindows.Count)
-					+ "\nStartTime:" + Convert.ToString(tmp[4])
-					+ "\nEndTime:" + Convert.ToString(tmp[5])
+					+ "\nStartTime:" + fields[4]
+					+ "\nEndTime:" + fields[5]
 					+ "\nCurbApproach:" + Convert.ToString(order.CurbApproach)
 					+ "\nDuration:" + Convert.ToString(order.Duration)
 					+ "\nWeight:" + Convert.ToString(order.Weight)
 					+ "\nDelivery:" + Convert.ToString(order.Delivery)
 					+ "\nPickup:" + Convert.ToString(order.Pickup)
-					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_Add_Flag);
+					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_Add_Flag);
 				}
 			}
 		}
 
-		private void Request_Flag2(string[] tmp)
+		private void Request_Flag2(string[] fields)
 		{
 			if(this._owner_TCPServer._RGType == RGType.ClosestFacilities)
 			{
 				DralaTec.Incident flag = new DralaTec.Incident();
 				DralaTec.tagSGNPoint point;
-				point.x = Convert.ToDouble(tmp[1]);
-				point.y = Convert.ToDouble(tmp[2]);
+				point.x = Convert.ToDouble(fields[1]);
+				point.y = Convert.ToDouble(fields[2]);
 				
 				flag.Position = point;
-				if(Convert.ToInt32(tmp[3]) < 0)
+				if(Convert.ToInt32(fields[3]) < 0)
 				{
-					flag.RoadIndex = ((DralaTec.IRouteFile)this._owner_TCPServer._pRF1).GetSegmentRoadIndex(Convert.ToDouble(tmp[1]),Convert.ToDouble(tmp[2]));
+					flag.RoadIndex = this._owner_TCPServer._pRF1.GetSegmentRoadIndex(Convert.ToDouble(fields[1]),Convert.ToDouble(fields[2]));
 				}
 				else
 				{
-					flag.RoadIndex = Convert.ToInt32(tmp[3]);
+					flag.RoadIndex = Convert.ToInt32(fields[3]);
 				}
-				if(Convert.ToInt32(tmp[4]) >= 0 && Convert.ToInt32(tmp[5]) > 0)
+				if(Convert.ToInt32(fields[4]) >= 0 && Convert.ToInt32(fields[5]) > 0)
 				{
 					DralaTec.TimeWindows timeWindow;
 					timeWindow = new DralaTec.TimeWindows();
-					timeWindow.AddTimeWindow(Convert.ToInt32(tmp[4]),Convert.ToInt32(tmp[5]));
+					timeWindow.AddTimeWindow(Convert.ToInt32(fields[4]),Convert.ToInt32(fields[5]));
 					flag.TimeWindows = timeWindow;
 				}
-				if(Convert.ToInt32(tmp[6]) >= 0 && Convert.ToInt32(tmp[6]) <= 2)
+				if(Convert.ToInt32(fields[6]) >= 0 && Convert.ToInt32(fields[6]) <= 2)
 				{
-					flag.CurbApproach = Convert.ToInt32(tmp[6]);
+					flag.CurbApproach = Convert.ToInt32(fields[6]);
 				}
-				if((Convert.ToInt32(tmp[7])) > 0)
+				if((Convert.ToInt32(fields[7])) > 0)
 				{
-					flag.TargetFacilitiesCount = Convert.ToInt32(tmp[7]);
+					flag.TargetFacilitiesCount = Convert.ToInt32(fields[7]);
 				}
-				if(Convert.ToDouble(tmp[8]) > 0)
+				if(Convert.ToDouble(fields[8]) > 0)
 				{
-					flag.Range = Convert.ToDouble(tmp[8]);
+					flag.Range = Convert.ToDouble(fields[8]);
 				}
 				this._owner_TCPServer._pFgs2.Add(flag);
 				
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Add_Flag2)
-						+ "\nX:" + tmp[1] 
-						+ "\nY:" + tmp[2]
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Add_Flag2)
+						+ "\nX:" + fields[1] 
+						+ "\nY:" + fields[2]
 						+ "\nRoadIndex:" + Convert.ToString(flag.RoadIndex)
 						+ "\nTimeWindows count:" + Convert.ToString(flag.TimeWindows.Count)
-						+ "\nStartTime:" + Convert.ToString(tmp[4])
-						+ "\nEndTime:" + Convert.ToString(tmp[5])
+						+ "\nStartTime:" + fields[4]
+						+ "\nEndTime:" + fields[5]
 						+ "\nCurbApproach:" + Convert.ToString(flag.CurbApproach)
 						+ "\nTargetFacilitiesCount:" + Convert.ToString(flag.TargetFacilitiesCount)
 						+ "\nRange:" + Convert.ToString(flag.Range)
-					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_Add_Flag2);
+					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_Add_Flag2);
 				}
 			}
 			else if(this._owner_TCPServer._RGType == RGType.VehicleRoutingProblem)
@@ -1923,28 +1919,28 @@ namespace Network_Server
 				DralaTec.Depot depot = new DralaTec.Depot();
 				DralaTec.Vehicle vehicle = new DralaTec.Vehicle();
 				DralaTec.tagSGNPoint point;
-				point.x = Convert.ToDouble(tmp[1]);
-				point.y = Convert.ToDouble(tmp[2]);
+				point.x = Convert.ToDouble(fields[1]);
+				point.y = Convert.ToDouble(fields[2]);
 				
 				depot.Position = point;
-				if(Convert.ToInt32(tmp[3]) < 0)
+				if(Convert.ToInt32(fields[3]) < 0)
 				{
-					depot.RoadIndex = ((DralaTec.IRouteFile)this._owner_TCPServer._pRF1).GetSegmentRoadIndex(Convert.ToDouble(tmp[1]),Convert.ToDouble(tmp[2]));
+					depot.RoadIndex = this._owner_TCPServer._pRF1.GetSegmentRoadIndex(Convert.ToDouble(fields[1]),Convert.ToDouble(fields[2]));
 				}
 				else
 				{
-					depot.RoadIndex = Convert.ToInt32(tmp[3]);
+					depot.RoadIndex = Convert.ToInt32(fields[3]);
 				}
-				if(Convert.ToInt32(tmp[4]) >= 0 && Convert.ToInt32(tmp[5]) > 0)
+				if(Convert.ToInt32(fields[4]) >= 0 && Convert.ToInt32(fields[5]) > 0)
 				{
 					DralaTec.TimeWindows timeWindow;
 					timeWindow = new DralaTec.TimeWindows();
-					timeWindow.AddTimeWindow(Convert.ToInt32(tmp[4]),Convert.ToInt32(tmp[5]));
+					timeWindow.AddTimeWindow(Convert.ToInt32(fields[4]),Convert.ToInt32(fields[5]));
 					depot.TimeWindows = timeWindow;
 				}
-				if(Convert.ToInt32(tmp[6]) >= 0 && Convert.ToInt32(tmp[6]) <= 2)
+				if(Convert.ToInt32(fields[6]) >= 0 && Convert.ToInt32(fields[6]) <= 2)
 				{
-					depot.CurbApproach = Convert.ToInt32(tmp[6]);
+					depot.CurbApproach = Convert.ToInt32(fields[6]);
 				}
 				this._owner_TCPServer._pFgs2.Add(depot);
 				vehicle.StartDepot = this._owner_TCPServer._pFgs2.Count - 1;
@@ -1953,14 +1949,14 @@ namespace Network_Server
 
 				if(this._owner_TCPServer._isUseLog == true)
 				{
-					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString((object)NS_LogEvevtID.SNO3_Add_Flag2) + "\nX:" + tmp[1] 
-						+ "\nY:" + tmp[2]
+					this._owner_TCPServer.eventLog1.WriteEntry(System.Convert.ToString(NS_LogEventID.SNO3_Add_Flag2) + "\nX:" + fields[1] 
+						+ "\nY:" + fields[2]
 						+ "\nRoadIndex:" + Convert.ToString(depot.RoadIndex)
 						+ "\nTimeWindows count:" + Convert.ToString(depot.TimeWindows.Count)
-						+ "\nStartTime:" + Convert.ToString(tmp[4])
-						+ "\nEndTime:" + Convert.ToString(tmp[5])
+						+ "\nStartTime:" + fields[4]
+						+ "\nEndTime:" + fields[5]
 						+ "\nCurbApproach:" + Convert.ToString(depot.CurbApproach)
-					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEvevtID.SNO3_Add_Flag2);
+					,System.Diagnostics.EventLogEntryType.Information,(int)NS_LogEventID.SNO3_Add_Flag2);
 				}
 			}
 		}
