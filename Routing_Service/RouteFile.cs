@@ -53,20 +53,19 @@ namespace Routing_Service
 
             // Requests go out as ASCII but the reply is read as UTF-16, so the 128-byte buffer
             // holds at most 64 characters.
-            string temp = System.Text.Encoding.Unicode.GetString(buffer);
-            string[] array = temp.Split(',');
+            string[] fields = System.Text.Encoding.Unicode.GetString(buffer).Split(',');
 
             RoadSegment segment = new RoadSegment();
 
             // Only a reply of exactly five comma-separated fields fills the segment. Any other
             // reply returns a default RoadSegment.
-            if (array.Length == 5)
+            if (fields.Length == 5)
             {
-                segment.Index = System.Convert.ToInt32(array[0]);
-                segment.Name = array[1];
-                segment._Way = System.Convert.ToInt32(array[2]);
-                segment._Speed = System.Convert.ToDouble(array[3], CultureInfo.InvariantCulture);
-                segment._Weight = System.Convert.ToDouble(array[4], CultureInfo.InvariantCulture);
+                segment.Index = System.Convert.ToInt32(fields[0]);
+                segment.Name = fields[1];
+                segment._Way = System.Convert.ToInt32(fields[2]);
+                segment._Speed = System.Convert.ToDouble(fields[3], CultureInfo.InvariantCulture);
+                segment._Weight = System.Convert.ToDouble(fields[4], CultureInfo.InvariantCulture);
             }
             return segment;
 
@@ -91,18 +90,17 @@ namespace Routing_Service
 
                 RouteFinder.NDisconnect();
 
-                string temp = System.Text.Encoding.Unicode.GetString(buffer);
-                string[] array = temp.Split(',');
+                string[] fields = System.Text.Encoding.Unicode.GetString(buffer).Split(',');
 
                 RoadSegment segment = new RoadSegment();
 
-                if (array.Length == 5)
+                if (fields.Length == 5)
                 {
-                    segment.Index = System.Convert.ToInt32(array[0]);
-                    segment.Name = array[1];
-                    segment._Way = System.Convert.ToInt32(array[2]);
-                    segment._Speed = System.Convert.ToDouble(array[3], CultureInfo.InvariantCulture);
-                    segment._Weight = System.Convert.ToDouble(array[4], CultureInfo.InvariantCulture);
+                    segment.Index = System.Convert.ToInt32(fields[0]);
+                    segment.Name = fields[1];
+                    segment._Way = System.Convert.ToInt32(fields[2]);
+                    segment._Speed = System.Convert.ToDouble(fields[3], CultureInfo.InvariantCulture);
+                    segment._Weight = System.Convert.ToDouble(fields[4], CultureInfo.InvariantCulture);
                 }
 
                 return segment;

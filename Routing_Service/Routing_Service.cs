@@ -1002,12 +1002,11 @@ namespace Routing_Service
         /// </summary>
         public IFeature FeatureBuffer(IFeatureClass FeatureClass, double Distance, double AngularTolerance)
         {
-            IFeatureClass pFeatureClass = GetBufferFetaureClass(FeatureClass, Distance, AngularTolerance, "");
+            IFeatureClass pFeatureClass = GetBufferFeatureClass(FeatureClass, Distance, AngularTolerance, "");
 
             IFeatureCursor pFeatureCursor = pFeatureClass.Search(null);
 
-            IFeature pFeature = pFeatureCursor.NextFeature();
-            return pFeature;
+            return pFeatureCursor.NextFeature();
         }
 
         /// <summary>
@@ -1016,11 +1015,10 @@ namespace Routing_Service
         /// </summary>
         public IGeometry GeometryBuffer(IFeatureClass FeatureClass, double Distance, double AngularTolerance)
         {
-            IFeatureClass pFeatureClass = GetBufferFetaureClass(FeatureClass, Distance, AngularTolerance, "");
+            IFeatureClass pFeatureClass = GetBufferFeatureClass(FeatureClass, Distance, AngularTolerance, "");
             IFeatureCursor pFeatureCursor = pFeatureClass.Search(null);
             IFeature pFeature = pFeatureCursor.NextFeature();
-            IGeometry pGeometry = pFeature.Geometry;
-            return pGeometry;
+            return pFeature.Geometry;
         }
 
         /// <summary>
@@ -1030,8 +1028,7 @@ namespace Routing_Service
         public IFeatureClass FeatureClassBuffer(IFeatureClass FeatureClass, double Distance,
             double AngularTolerance, string FilePath)
         {
-            IFeatureClass pFeatureClass = GetBufferFetaureClass(FeatureClass, Distance, AngularTolerance, FilePath);
-            return pFeatureClass;
+            return GetBufferFeatureClass(FeatureClass, Distance, AngularTolerance, FilePath);
         }
 
         /// <summary>
@@ -1039,7 +1036,7 @@ namespace Routing_Service
         /// Distance, merges the buffers and writes one polygon feature. An empty FilePath means a
         /// temporary geo file.
         /// </summary>
-        private IFeatureClass GetBufferFetaureClass(IFeatureClass FeatureClass, double Distance,
+        private IFeatureClass GetBufferFeatureClass(IFeatureClass FeatureClass, double Distance,
                 double AngularTolerance, string FilePath)
         {
             ValmeRix.IEnvironmentManager pIEnvironmentManager = new ValmeRix.EnvironmentManager();
@@ -1118,9 +1115,7 @@ namespace Routing_Service
                 if (Flag_First == true)
                 {
                     ISpatialOperator pTempSpatialOperator = (ISpatialOperator)pTempGeo;
-                    IGeometry pgeo = pTempSpatialOperator.Union(pOutGeometry);
-
-                    pOutGeometry = pgeo;
+                    pOutGeometry = pTempSpatialOperator.Union(pOutGeometry);
                     if (System.Runtime.InteropServices.Marshal.IsComObject(pTempSpatialOperator)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pTempSpatialOperator);
                 }
                 else
@@ -1146,8 +1141,8 @@ namespace Routing_Service
                     if (Flag_First == true)
                     {
                         SGPolygon respolygon = (SGPolygon)pGeometryCollection.geometry(i);
-                        SGLineString responringstring = (SGLineString)respolygon.ExteriorRing();
-                        long num = responringstring.NumPoints;
+                        SGLineString resringstring = (SGLineString)respolygon.ExteriorRing();
+                        long resnum = resringstring.NumPoints;
 
                         // Compares against the part chosen so far, since pOutGeometry was replaced
                         // by a single part on the first pass of this loop.
@@ -1155,7 +1150,7 @@ namespace Routing_Service
                         SGLineString pWholeRingstring = (SGLineString)pWholePolygon.ExteriorRing();
                         long Wholenum = pWholeRingstring.NumPoints;
 
-                        if (num > Wholenum)
+                        if (resnum > Wholenum)
                             pOutGeometry = pGeometryCollection.geometry(i);
 
                         if (System.Runtime.InteropServices.Marshal.IsComObject(pWholeRingstring)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pWholeRingstring);
@@ -1172,22 +1167,22 @@ namespace Routing_Service
             // Casts the result to a single polygon; when the union is multipart, only the part
             // picked above is written, so any smaller disjoint parts are dropped from the output.
             SGPolygon pTemPolygon = (SGPolygon)pOutGeometry;
-            SGLineString pPringstring = (SGLineString)pTemPolygon.ExteriorRing();
+            SGLineString pRingstring = (SGLineString)pTemPolygon.ExteriorRing();
             // Rebuilds only the exterior ring as well-known text, so interior rings (holes) of the
             // buffer are not carried into the saved feature. Example: ring points (0,0), (1,0),
             // (1,1), (0,0) give "POLYGON((0 0,1 0,1 1,0 0))".
             string str = "POLYGON((";
-            for (int i = 0; i < pPringstring.NumPoints; i++)
+            for (int i = 0; i < pRingstring.NumPoints; i++)
             {
                 // Numbers are joined with the invariant culture's formatting, which the WKT parser
                 // reads whatever the current culture.
-                str += pPringstring.Point(i).x.ToString(CultureInfo.InvariantCulture) + " " + pPringstring.Point(i).y.ToString(CultureInfo.InvariantCulture) + ",";
+                str += pRingstring.Point(i).x.ToString(CultureInfo.InvariantCulture) + " " + pRingstring.Point(i).y.ToString(CultureInfo.InvariantCulture) + ",";
             }
             // Drops the trailing comma left after the last point.
             str = str.Substring(0, str.Length - 1);
             str += "))";
 
-            if (System.Runtime.InteropServices.Marshal.IsComObject(pPringstring)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pPringstring);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pRingstring)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pRingstring);
 
             GeometryFactory pFactory = new GeometryFactoryClass();
 
