@@ -307,7 +307,7 @@ namespace SGADONET
 
         public ISGDataTable FillDataTable()
         {
-            DataTable ds = new DataTable();
+            DataTable dt = new DataTable();
 
             DbDataAdapter da = m_Connection.CreateDataAdapter();
             da.SelectCommand = m_Command;
@@ -334,13 +334,13 @@ namespace SGADONET
 
             // Fill runs after the commands are generated because the builder derives them from the
             // select's schema, which it reads from m_Command itself.
-            da.Fill(ds);
+            da.Fill(dt);
 
-            return new SGDataTable(ds, da);
+            return new SGDataTable(dt, da);
         }
         public ISGDataTable FillSchema()
         {
-            DataTable ds = new DataTable();
+            DataTable dt = new DataTable();
             DbDataAdapter da = m_Connection.CreateDataAdapter();
             da.SelectCommand = m_Command;
 
@@ -365,9 +365,9 @@ namespace SGADONET
 
             // SchemaType.Source returns columns with their database names and constraints but
             // loads no rows, so Count is zero.
-            da.FillSchema(ds, SchemaType.Source);
+            da.FillSchema(dt, SchemaType.Source);
 
-            return new SGDataTable(ds, updatable ? da : null);
+            return new SGDataTable(dt, updatable ? da : null);
         }
     }
     [ComVisible(true)]
@@ -507,44 +507,37 @@ namespace SGADONET
             {
                 // Every failure here, including an unknown column or bytes that are not valid WKB,
                 // reaches the caller and the value is not set.
-                try
+                Type colType = null;
+                if (column is String)
                 {
-                    Type colType = null;
-                    if (column is String)
-                    {
-                        colType = m_DataRow.Table.Columns[column as String].DataType;
+                    colType = m_DataRow.Table.Columns[column as String].DataType;
 
-                    }
-                    else if (column is Int32)
-                    {
-                        colType = m_DataRow.Table.Columns[(Int32)column].DataType;
-                    }
-
-                    Object val = value;
-
-                    // Geometry columns take well-known binary from the caller and are rebuilt as
-                    // SqlGeometry with SRID 0, so the caller's spatial reference is not kept.
-                    if (colType == typeof(Microsoft.SqlServer.Types.SqlGeometry))
-                    {
-                        System.Data.SqlTypes.SqlBytes sqlBytes = new System.Data.SqlTypes.SqlBytes(value as byte[]);
-                        val = Microsoft.SqlServer.Types.SqlGeometry.STGeomFromWKB(sqlBytes, 0);
-                    }
-
-                    // BeginEdit keeps the change pending until Update calls EndEdit or CancelEdit
-                    // discards it; setting several columns before Update commits them together.
-                    m_DataRow.BeginEdit();
-                    if (column is String)
-                    {
-                        m_DataRow[column as String] = val;
-                    }
-                    else if (column is Int32)
-                    {
-                        m_DataRow[(Int32)column] = val;
-                    }
                 }
-                catch (Exception ex)
+                else if (column is Int32)
                 {
-                    throw;
+                    colType = m_DataRow.Table.Columns[(Int32)column].DataType;
+                }
+
+                Object val = value;
+
+                // Geometry columns take well-known binary from the caller and are rebuilt as
+                // SqlGeometry with SRID 0, so the caller's spatial reference is not kept.
+                if (colType == typeof(Microsoft.SqlServer.Types.SqlGeometry))
+                {
+                    System.Data.SqlTypes.SqlBytes sqlBytes = new System.Data.SqlTypes.SqlBytes(value as byte[]);
+                    val = Microsoft.SqlServer.Types.SqlGeometry.STGeomFromWKB(sqlBytes, 0);
+                }
+
+                // BeginEdit keeps the change pending until Update calls EndEdit or CancelEdit
+                // discards it; setting several columns before Update commits them together.
+                m_DataRow.BeginEdit();
+                if (column is String)
+                {
+                    m_DataRow[column as String] = val;
+                }
+                else if (column is Int32)
+                {
+                    m_DataRow[(Int32)column] = val;
                 }
             }
 
