@@ -20,7 +20,7 @@ namespace Network_Server_Manager
         private Button button_Setup;
         private Label label_Language;
         private ComboBox comboBox_Lag;
-        private Button button4;
+        private Button button_Folder;
         private Label label_VirDir;
         private Label label_Folder;
         private TextBox textBox_Web;
@@ -64,7 +64,7 @@ namespace Network_Server_Manager
             this.button_Setup = new Button();
             this.label_Language = new Label();
             this.comboBox_Lag = new ComboBox();
-            this.button4 = new Button();
+            this.button_Folder = new Button();
             this.label_VirDir = new Label();
             this.label_Folder = new Label();
             this.textBox_Web = new TextBox();
@@ -98,7 +98,7 @@ namespace Network_Server_Manager
             this.button_Setup.Text = "Setup";
             this.button_Setup.UseVisualStyleBackColor = true;
             this.button_Setup.HelpRequested += new HelpEventHandler(this.comboBox_RGType_HelpRequested);
-            this.button_Setup.Click += new EventHandler(this.button5_Click);
+            this.button_Setup.Click += new EventHandler(this.button_Setup_Click);
             // 
             // label_Language
             // 
@@ -123,18 +123,18 @@ namespace Network_Server_Manager
             this.comboBox_Lag.Tag = "Tag網站語系";
             this.comboBox_Lag.HelpRequested += new HelpEventHandler(this.comboBox_RGType_HelpRequested);
             // 
-            // button4
+            // button_Folder
             // 
-            this.button4.Image = (Image)resources.GetObject("button4.Image");
-            this.button4.Location = new Point(462, 95);
-            this.button4.Name = "button4";
-            this.button4.Size = new Size(25, 23);
-            this.button4.TabIndex = 6;
-            this.button4.Tag = "Tag網站目錄";
-            this.button4.Text = "...";
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.HelpRequested += new HelpEventHandler(this.comboBox_RGType_HelpRequested);
-            this.button4.Click += new EventHandler(this.button4_Click);
+            this.button_Folder.Image = (Image)resources.GetObject("button_Folder.Image");
+            this.button_Folder.Location = new Point(462, 95);
+            this.button_Folder.Name = "button_Folder";
+            this.button_Folder.Size = new Size(25, 23);
+            this.button_Folder.TabIndex = 6;
+            this.button_Folder.Tag = "Tag網站目錄";
+            this.button_Folder.Text = "...";
+            this.button_Folder.UseVisualStyleBackColor = true;
+            this.button_Folder.HelpRequested += new HelpEventHandler(this.comboBox_RGType_HelpRequested);
+            this.button_Folder.Click += new EventHandler(this.button_Folder_Click);
             // 
             // label_VirDir
             // 
@@ -242,7 +242,7 @@ namespace Network_Server_Manager
             this.Controls.Add(this.label_Language);
             this.Controls.Add(this.comboBox_NetworkService);
             this.Controls.Add(this.comboBox_Lag);
-            this.Controls.Add(this.button4);
+            this.Controls.Add(this.button_Folder);
             this.Controls.Add(this.label_VirDir);
             this.Controls.Add(this.label_Folder);
             this.Controls.Add(this.textBox_Web);
@@ -362,10 +362,10 @@ namespace Network_Server_Manager
                     strRes = resourceManager.GetString(cl.Name);
                     if (strRes != "" && strRes != null)
                     {
-                        string[] intAry = strRes.Split(',');
+                        string[] strAry = strRes.Split(',');
                         ((ComboBox)cl).Items.Clear();
 
-                        foreach (string s in intAry)
+                        foreach (string s in strAry)
                         {
                             ((ComboBox)cl).Items.Add(s);
                         }
@@ -383,7 +383,7 @@ namespace Network_Server_Manager
             }
         }
 
-        private void button5_Click(object sender, EventArgs e)
+        private void button_Setup_Click(object sender, EventArgs e)
         {
             try
             {
@@ -546,7 +546,7 @@ namespace Network_Server_Manager
             }
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void button_Folder_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog FolderBrowserDialog1 = new FolderBrowserDialog();
             if (FolderBrowserDialog1.ShowDialog() == DialogResult.OK)

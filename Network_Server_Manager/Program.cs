@@ -12,8 +12,7 @@ namespace Network_Server_Manager
         static void Main(string[] args)
         {
             // Windows Forms needs the single-threaded apartment that STAThread on Main provides.
-            App SmApp = new App();
-            SmApp.Run(args);
+            new App().Run(args);
 	    }
 
 
