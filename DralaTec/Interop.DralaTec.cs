@@ -24,7 +24,7 @@ namespace DralaTec
             IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 216, 157, 204, 140, 249, 132, 133, 64, 190, 5, 190, 238, 189, 140, 103, 21 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -112,7 +112,7 @@ namespace DralaTec
             IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 136, 130, 35, 54, 142, 255, 198, 78, 147, 150, 225, 140, 215, 22, 101, 105 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -140,7 +140,7 @@ namespace DralaTec
             IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 250, 230, 91, 114, 79, 41, 210, 67, 138, 110, 89, 28, 243, 147, 121, 58 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -5,9 +5,9 @@ namespace SGRender
         private void Init()
         {
             global::System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
-            global::System.Guid tmpIID = new global::System.Guid(new byte[] { (byte)213, (byte)165, (byte)29, (byte)47, (byte)246, (byte)219, (byte)249, (byte)71, (byte)163, (byte)175, (byte)53, (byte)150, (byte)250, (byte)210, (byte)251, (byte)57 });
+            global::System.Guid tmpIID = new global::System.Guid(new byte[] { 213, 165, 29, 47, 246, 219, 249, 71, 163, 175, 53, 150, 250, 210, 251, 57 });
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            m_ConnectionPoint = (global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmpConnectionPoint;
+            m_ConnectionPoint = tmpConnectionPoint;
             m_aEventSinkHelpers = new global::System.Collections.ArrayList();
         }
 

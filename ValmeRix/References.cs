@@ -35,7 +35,7 @@ namespace ValmeRix
 			// container.
 			System.Guid eventGUID = new System.Guid(new byte[] { 0x34, 0xED, 0xF8, 0xFB, 0xDB, 12, 39, 0x44, 0x91, 0x3A, 0x41, 0xD1, 0x49, 14, 0x1A, 0xF6 });
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref eventGUID, out pNewConnectionPoint);
-			this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint) pNewConnectionPoint);
+			this.m_ConnectionPoint = pNewConnectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 		
@@ -129,7 +129,7 @@ namespace ValmeRix
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint pNewConnectionPoint = null;
 			System.Guid eventGUID = new System.Guid(new byte[] { 0xE2, 0x1C, 0x84, 0x1B, 0x54, 0x4C, 0xE9, 0x47, 0xBF, 0xE3, 0x98, 4, 0x1C, 0xF1, 0xCB, 0x19 });
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref eventGUID, out pNewConnectionPoint);
-			this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint) pNewConnectionPoint);
+			this.m_ConnectionPoint = pNewConnectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 		
