@@ -9,7 +9,7 @@ namespace SGRender
     /// through IDispatch::Invoke, so matching relies on the DispId values, not on declaration
     /// order.
     /// </summary>
-    [ComImport, Guid("2F1DA5D5-DBF6-47F9-A3AF-3596FAD2FB39"), InterfaceType((short)2), TypeLibType((short)0x1000)]
+    [ComImport, Guid("2F1DA5D5-DBF6-47F9-A3AF-3596FAD2FB39"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IDisplayEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -28,7 +28,7 @@ namespace SGRender
     /// ClassInterface 0 (None) exposes no generated class interface, so the object can only be
     /// reached through the interfaces it lists.
     /// </summary>
-    [ComImport, ClassInterface((short)0), TypeLibType((short)2), Guid("1E0F56AE-EE5B-4242-A30A-7EBC1A87AB10")]
+    [ComImport, ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("1E0F56AE-EE5B-4242-A30A-7EBC1A87AB10")]
     public class LabelPlacerClass : SGCore.ILabelPlacer, LabelPlacer
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -45,7 +45,7 @@ namespace SGRender
     /// TypeLibType 0x1040 marks a dual, dispatchable interface. Vtable callers rely on declaration
     /// order, so reordering members here changes which native slot each call reaches.
     /// </summary>
-    [ComImport, TypeLibType((short)0x1040), Guid("22CDD6D9-92FC-4141-98CF-FADB23992C31")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("22CDD6D9-92FC-4141-98CF-FADB23992C31")]
     public interface ISimpleFeatureAnnotator2 : ISimpleFeatureAnnotator
     {
         /// <summary>
@@ -176,7 +176,7 @@ namespace SGRender
         }
     }
 
-    [ComImport, TypeLibType((short)0x1040), Guid("155BBEA5-6B49-42E3-A6DC-E7D91AB992C9")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("155BBEA5-6B49-42E3-A6DC-E7D91AB992C9")]
     public interface ISimpleUniqueRenderer : IMultiSymbolRenderer
     {
         /// <summary>
@@ -233,7 +233,7 @@ namespace SGRender
     /// Creatable coclass (TypeLibType 2 = CanCreate). Its members forward through the interface
     /// whose DispIds they repeat.
     /// </summary>
-    [ComImport, TypeLibType((short)2), Guid("72E6015D-F87D-42E4-BC2E-223B9FEB005B"), ClassInterface((short)0)]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("72E6015D-F87D-42E4-BC2E-223B9FEB005B"), ClassInterface(ClassInterfaceType.None)]
     public class SimpleFeatureAnnotatorClass : ISimpleFeatureAnnotator, SimpleFeatureAnnotator
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6002000d)]
@@ -243,7 +243,7 @@ namespace SGRender
         public virtual extern void PutAlignments([In] int Count, [In] ref int Aligns);
     }
 
-    [ComImport, ClassInterface((short)0), TypeLibType((short)2), Guid("0B5B98B9-9ADF-4B8A-AD92-BE17267D5E34")]
+    [ComImport, ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("0B5B98B9-9ADF-4B8A-AD92-BE17267D5E34")]
     public class SimpleUniqueRendererClass : ISimpleUniqueRenderer, SimpleUniqueRenderer
     {
         /// <summary>
@@ -281,7 +281,7 @@ namespace SGRender
     /// Coclass for the screen display. get_/set_ pairs map onto COM properties of
     /// SGCore.IScreenDisplay.
     /// </summary>
-    [ComImport, ClassInterface((short)0), Guid("F405E202-20B0-42BA-9A4E-4789A76F1AA5"), TypeLibType((short)2)]
+    [ComImport, ClassInterface(ClassInterfaceType.None), Guid("F405E202-20B0-42BA-9A4E-4789A76F1AA5"), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class ScreenDisplayClass : SGCore.IScreenDisplay, ScreenDisplay
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -341,7 +341,7 @@ namespace SGRender
     /// <summary>
     /// Dual, dispatchable interface, like ISimpleFeatureAnnotator2.
     /// </summary>
-    [ComImport, Guid("14BF8526-8FE6-4E83-80BE-92F0B5376813"), TypeLibType((short)0x1040)]
+    [ComImport, Guid("14BF8526-8FE6-4E83-80BE-92F0B5376813"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISymbolDialog
     {
         /// <summary>
@@ -354,7 +354,7 @@ namespace SGRender
         SGCore.ISymbol DoModal([In] int hWndParent, [In, MarshalAs(UnmanagedType.BStr)] string Caption, [In, MarshalAs(UnmanagedType.BStr)] string SymbolTag, [In, MarshalAs(UnmanagedType.Interface)] SGCore.ISymbol pSymbol);
     }
 
-    [ComImport, TypeLibType((short)2), Guid("05C74CD9-CDDD-4D89-95BD-234C11673C81"), ClassInterface((short)0)]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("05C74CD9-CDDD-4D89-95BD-234C11673C81"), ClassInterface(ClassInterfaceType.None)]
     public class SimpleClassRendererClass : ISimpleClassRenderer, SimpleClassRenderer
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020007)]
@@ -392,7 +392,7 @@ namespace SGRender
         public virtual extern int BreakIndex([In, MarshalAs(UnmanagedType.Struct)] object Value);
     }
 
-    [ComImport, ClassInterface((short)0), TypeLibType((short)2), Guid("06811EBE-D059-48F1-A3AA-2204021BD7CD")]
+    [ComImport, ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("06811EBE-D059-48F1-A3AA-2204021BD7CD")]
     public class SymbolDialogClass : ISymbolDialog, SymbolDialog
     {
         [return: MarshalAs(UnmanagedType.Interface)]
